@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace RendaVan
+{
+    [ComVisible(false)]
+    public delegate void DFormTemplateLibraryEvents_TemplatePageChangedEventHandler([In][MarshalAs(UnmanagedType.Interface)] FormTemplate FormTemplate, [In][ComAliasName("RendaVan.LONG_PTR")] int UniqueID, [In] int Page);
+}

@@ -1,0 +1,40 @@
+using System.Runtime.InteropServices;
+
+namespace RendaVan
+{
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]    
+    public sealed class IDocumentClassifierClassEvents_SinkHelper : IDocumentClassifierClassEvents
+    {
+	    public int m_dwCookie;
+	    public IDocumentClassifierClassEvents_DocumentAddedEventHandler m_DocumentAddedDelegate;
+
+	    public IDocumentClassifierClassEvents_DocumentRemovedEventHandler m_DocumentRemovedDelegate;
+
+        public void DocumentAdded(DocumentClassifierDocument document, int index)
+        {
+            if (m_DocumentAddedDelegate != null)
+            {
+                m_DocumentAddedDelegate(document, index);
+                return;
+            }
+            return;
+        }
+
+        public void DocumentRemoved(DocumentClassifierDocument document, int index)
+        {
+            if (m_DocumentRemovedDelegate != null)
+            {
+                m_DocumentRemovedDelegate(document, index);
+                return;
+            }
+            return;
+        }
+
+        internal IDocumentClassifierClassEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+            m_DocumentAddedDelegate = null;
+            m_DocumentRemovedDelegate = null;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace SYRITOR.Emis.Im1.Client.EmisClient.Requests
+{
+    [Serializable]
+    public class UnsubscribeRequest : DecryptedRequest
+    {
+    }
+}
