@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds every part in LMS.sln and runs the xUnit tests under Mono.
+set -e
+cd "$(dirname "$0")"
+dotnet build LMS.sln -c Release
+mkdir -p TestResults
+mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/bin/Release/net48/Tests.dll -parallel none -xml TestResults/results.xml
