@@ -73,7 +73,7 @@ namespace CommandHandler_1_0
         /// </summary>
         /// <param name="VerMajor">Version major.</param>
         /// <param name="VerMinor">Version minor.</param>
-        public void GetVersion(out int VerMajor, out int VerMinor)
+        public virtual void GetVersion(out int VerMajor, out int VerMinor)
         {
             VerMajor = 1;
             VerMinor = 0;

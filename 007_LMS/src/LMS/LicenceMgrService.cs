@@ -8,6 +8,7 @@
 using System;
 using System.ServiceProcess;
 using System.ComponentModel;
+using NormenexLicensing;
 
 namespace LMS
 {
