@@ -4,5 +4,7 @@ set -e
 cd "$(dirname "$0")"
 dotnet build LMS.sln -c Release
 mkdir -p TestResults
-mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+# The Windows Forms tests need a display: use Xvfb when none is set.
+run=""; [ -n "$DISPLAY" ] || run="xvfb-run -a"
+$run mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/bin/Release/net48/Tests.dll -parallel none -xml TestResults/results.xml
