@@ -50,3 +50,30 @@ public class AxVisualsTests
         Assert.Throws<AxHost.InvalidActiveXStateException>(() => new AxSpc().ShowBrightness = true);
     }
 }
+
+public class AxMediumWeightVisualsTests
+{
+    [Fact]
+    public void ViewNotificationsReachTheWrappersAndCancelComesBack()
+    {
+        var bar = new AxMediumWeightVisualsLib.AxCharacterBar();
+        var barRelay = new AxMediumWeightVisualsLib.AxCharacterBarEventMulticaster(bar);
+        int lines = 0;
+        bar.SetLineCount += (s, e) => lines = e.count;
+        bar.AddRange += (s, e) => e.cancel = true;
+        barRelay.SetLineCount(3);
+        bool cancel = false;
+        barRelay.AddRange(default(MediumWeightVisualsLib.CHARACTERBARRANGE), ref cancel);
+        Assert.Equal(3, lines);
+        Assert.True(cancel);
+
+        var view = new AxMediumWeightVisualsLib.AxThumbnailView();
+        object removed = null;
+        view.RemovePages += (s, e) => { removed = e.document; e.cancel = true; };
+        bool refused = false;
+        new AxMediumWeightVisualsLib.AxThumbnailViewEventMulticaster(view).RemovePages("doc", ref refused);
+        Assert.Equal("doc", removed);
+        Assert.True(refused);
+        Assert.Throws<AxHost.InvalidActiveXStateException>(() => new AxMediumWeightVisualsLib.AxWorkflowBar().Detach());
+    }
+}
