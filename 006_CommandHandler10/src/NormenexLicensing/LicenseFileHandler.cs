@@ -85,7 +85,7 @@ namespace NormenexLicensing
                     throw new ErrorCodeException(ErrorCode.DeactivateLicenseUnknownError,
                         string.Format("The licence server refused to deactivate '{0}'.", sn));
             }
-            Save(Load().Where(l => l.GetSerial() != sn));
+            Save(Load(), sn);
         }
 
         public void RemoveLicense(string sn)
@@ -93,7 +93,7 @@ namespace NormenexLicensing
             var all = Load();
             if (!all.Any(l => l.GetSerial() == sn))
                 throw new ErrorCodeException(ErrorCode.RemoveLicenseUnknownError, string.Format("No licence '{0}' is stored.", sn));
-            Save(all.Where(l => l.GetSerial() != sn));
+            Save(all, sn);
         }
 
         public string GetSerials()
@@ -138,7 +138,7 @@ namespace NormenexLicensing
             if (ret == null || ret.iRet != 0 || string.IsNullOrEmpty(ret.lic))
                 throw new ErrorCodeException(code, string.Format("The licence server refused the licence (code {0}).", ret == null ? -1 : ret.iRet));
             var lic = new LicFile(ret.lic);
-            Save(Load().Where(l => l.GetSerial() != lic.GetSerial()).Concat(new[] { lic }));
+            Save(Load(), lic.GetSerial(), lic);
             return lic;
         }
 
@@ -162,10 +162,11 @@ namespace NormenexLicensing
             return File.ReadAllLines(m_storePath).Where(l => l.Trim().Length > 0).Select(l => new LicFile(l)).ToList();
         }
 
-        private void Save(IEnumerable<LicFile> licences)
+        /// <summary>Writes the store: the licences except the one with serial sn, then the added ones.</summary>
+        private void Save(IEnumerable<LicFile> licences, string sn, params LicFile[] added)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(m_storePath));
-            File.WriteAllLines(m_storePath, licences.Select(l => l.ToString()).ToArray());
+            File.WriteAllLines(m_storePath, licences.Where(l => l.GetSerial() != sn).Concat(added).Select(l => l.ToString()).ToArray());
         }
     }
 }
