@@ -284,7 +284,7 @@ namespace SYRITOR.Emis.Im1.Client.Services.Soap
                                 ExternalUserName = _settings.ExternalUserName,
                                 Cdb = _settings.Cdb,
                                 ExternalPartyKey = _settings.ExternalPartyKey,
-                                ServiceCall = SoapMessageBuilderHelper.GetRecordServiceCall,
+                                ServiceCall = SoapMessageBuilderHelper.GetDemographicsServiceCall,
                                 Content = SoapMessageBuilderHelper.GetDemographicsContent(
                                     _settings.SmartCardToken,
                                     nhsNumber)
