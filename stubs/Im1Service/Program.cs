@@ -46,18 +46,7 @@ namespace Im1Service
         public static HttpListener Start(string prefix, string patientsFile)
         {
             _patients = XElement.Load(patientsFile);
-            var listener = new HttpListener();
-            listener.Prefixes.Add(prefix);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try { Answer(listener.GetContext()); }
-                    catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
+            return StandIns.HttpStandIn.Serve(prefix, Answer);
         }
 
         private static void Answer(HttpListenerContext context)

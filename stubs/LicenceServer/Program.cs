@@ -29,18 +29,7 @@ namespace LicenceServer
 
         public static HttpListener Start(string prefix)
         {
-            var listener = new HttpListener();
-            listener.Prefixes.Add(prefix);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try { Answer(listener.GetContext()); }
-                    catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
+            return StandIns.HttpStandIn.Serve(prefix, Answer);
         }
 
         private static void Answer(HttpListenerContext context)
