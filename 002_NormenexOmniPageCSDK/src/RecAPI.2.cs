@@ -9,6 +9,7 @@
  * equality.
  */
 using System;
+using Normenex.OmniPage.CSDK.ArgTypes;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;

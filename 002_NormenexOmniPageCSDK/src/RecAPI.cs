@@ -9,6 +9,7 @@
  * settings collection or page is freed.
  */
 using System;
+using Normenex.OmniPage.CSDK.ArgTypes;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Drawing;
