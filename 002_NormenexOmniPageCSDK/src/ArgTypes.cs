@@ -113,7 +113,7 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public struct IMG_INFO
+    public class IMG_INFO
     {
         public SIZE Size;
         public SIZE DPI;
@@ -124,13 +124,24 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public struct CUT_INFO { }
+    public class CUT_INFO { }
+
+    /// <summary>The boxes of hand-printed characters: height, width and the space between boxes.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct HNR_BOXDATA
+    {
+        public int box_height, box_width, box_space;
+
+        public HNR_BOXDATA(int box_height, int box_width, int box_space)
+        {
+            this.box_height = box_height;
+            this.box_width = box_width;
+            this.box_space = box_space;
+        }
+    }
 
     [StructLayout(LayoutKind.Sequential)]
-    public struct HNR_BOXDATA { }
-
-    [StructLayout(LayoutKind.Sequential)]
-    public struct LANGUAGE_INFO { }
+    public class LANGUAGE_INFO { }
 
     /// <summary>One named value of an enumeration setting.</summary>
     public struct SEnumTypeElement
@@ -186,4 +197,45 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
         [UnmanagedFunctionPointer(CallingConvention.StdCall, CharSet = CharSet.Unicode)]
         public delegate RECERR CallBackDelegate(IntPtr hPage, string word);
     }
+
+    // Values that settings hold; the callers only cast them to and from int.
+    public enum CHR_FILTER { }
+    public enum DTXTOUTPUTFORMATS { }
+    public enum DocFormatter_Mode { }
+    public enum HNR_STYLE { }
+    public enum HPAGESaveFlags { }
+    public enum IMF_IMAGEQUALITY { }
+    public enum IMF_MRCLEVEL { }
+    public enum IMF_PDFCOMPATIBILITY { }
+    public enum IMF_PDFENCRYPTION { }
+    public enum IMG_CONVERSION { }
+    public enum IMG_DECOMP { }
+    public enum IMG_DESKEW { }
+    public enum IMG_INVERT { }
+    public enum IMG_RESENH { }
+    public enum IMG_ROTATE { }
+    public enum JPG_CODING_FLAGS { }
+    public enum OMR_FRAME { }
+    public enum OMR_SENSE { }
+    public enum OUTPUTLEVEL { }
+    public enum PAGEDESCRIPTION { }
+    public enum PDF_PROC_MODE { }
+    public enum PDF_REC_MODE { }
+    public enum RETAINCOLOR { }
+    public enum RETCODEINFO { }
+    public enum RMTRADEOFF { }
+    public enum RSDAD { }
+    public enum RSDAS { }
+    public enum RSDDX { }
+    public enum RSDII { }
+    public enum RSDLC { }
+    public enum RSDOR { }
+    public enum RSDRS { }
+    public enum RSDST { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct STATISTIC { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct KRECMODULEINFO { }
 }

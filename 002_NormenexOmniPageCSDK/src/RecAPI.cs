@@ -10,6 +10,7 @@
  */
 using System;
 using Normenex.OmniPage.CSDK.ArgTypes;
+using Normenex.OmniPage.CSDK.CAPI;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Drawing;
