@@ -238,4 +238,54 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
 
     [StructLayout(LayoutKind.Sequential)]
     public struct KRECMODULEINFO { }
+
+    // Used by 010's objects.
+    public enum ENCRYPT_LEVEL { ENCRYPT_NONE = 0 }
+    public enum FILEOPENMODE { }
+    public enum PDF_PASSWORD_MODE { }
+    [Flags]
+    public enum PDF_RESTRICTIONS { }
+    public enum ANCHORCONTENT { ANCHOR_NONE = 0 }
+    public enum ANCHORTYPE { ANCHOR_NO_RELOCATION = 0 }
+    public enum COMPRESSION_TRADEOFF { COMPRESSION_TRADEOFF_NORMAL = 0 }
+    public enum COMB_SPLITTER_HEIGHT { }
+    public enum BORDERINDEX { }
+    public enum RPPERROR { }
+    public enum ERO_DIL_TYPE { }
+    public enum ANCHORFLAG { }
+    public enum UDSAVESTYLE { }
+    public enum RLSTYLE { }
+    public enum REF_ANCHOR_MODE { }
+    public enum LETTERSTRENGTH { }
+    public enum IMG_FLAGS { }
+    public enum DOCOPENMODE { }
+    public enum CROP_FLAGS { }
+    public enum CONVIMG_FLAGS { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct ZONE { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct CELL_INFO { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct LETTER { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct COMB_CELL_INFO { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct ZONEDATA { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct RLINE { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct PREPROC_INFO { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct COMPRESSED_IMG_INFO { }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct ANCHOR_REF_POINT { }
 }

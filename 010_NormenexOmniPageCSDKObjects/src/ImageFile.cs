@@ -7,7 +7,7 @@
  * IsMultipageFormat are static and need no opened file.
  */
 using AT = Normenex.OmniPage.CSDK.ArgTypes;
-using API = Normenex.OmniPage.CSDK.CAPI.RecAPI;
+using API = Normenex.OmniPage.CSDK.RecAPI;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
