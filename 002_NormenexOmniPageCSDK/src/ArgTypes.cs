@@ -43,7 +43,8 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
     /// <summary>Per bar code type: enabled or not.</summary>
     public enum BAR_ENA { }
 
-    public enum LANGUAGES { MAX_NO_OF_LANG = 128 }
+    /// <summary>Languages; Page reads a page's languages into an array of 125, one per language.</summary>
+    public enum LANGUAGES { MAX_NO_OF_LANG = 125 }
 
     /// <summary>Per language: enabled or not.</summary>
     public enum LANG_ENA { }
