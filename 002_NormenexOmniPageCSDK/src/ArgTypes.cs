@@ -241,6 +241,14 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
     public struct KRECMODULEINFO { }
 
     // Used by 010's objects.
+    [Flags]
+    public enum FindTextFlags { }
+    public enum FindTextAction { }
+
+    /// <summary>A text found by RecAPIPlus.RecFindTextFirst/Next.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public class FoundText { }
+
     public enum ENCRYPT_LEVEL { ENCRYPT_NONE = 0 }
     public enum FILEOPENMODE { }
     public enum PDF_PASSWORD_MODE { }
@@ -263,8 +271,9 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
     public enum CROP_FLAGS { }
     public enum CONVIMG_FLAGS { }
 
+    /// <summary>A zone's description; Page starts from null before asking the engine.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct ZONE { }
+    public class ZONE { }
 
     [StructLayout(LayoutKind.Sequential)]
     public struct CELL_INFO { }
