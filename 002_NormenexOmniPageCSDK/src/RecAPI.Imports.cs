@@ -786,7 +786,7 @@ namespace Normenex.OmniPage.CSDK
                     Marshal.StructureToPtr(size, pSize, false);
                 }
                 RECERR rc = _kRecGetImgAreaEx(sid, hPageIn, iiImg, pRect, pSize, stretchMode, lineOrder, rgbOrder, strict, padding, img, out bits);
-                if ((uint)rc >= 0x80000000 || bits == IntPtr.Zero)
+                if (((uint)rc & ERR_SEV_ERROR) != 0 || bits == IntPtr.Zero)
                     return rc;
                 PixelFormat format;
                 switch (img.BitsPerPixel)

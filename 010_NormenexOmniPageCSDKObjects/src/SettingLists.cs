@@ -79,14 +79,9 @@ namespace Normenex.OmniPage.CSDK.Objects
             Name = name;
         }
 
-        /// <summary>Whether this is the scanner the collection scans with; setting true selects it.</summary>
+        /// <summary>Setting true makes this the scanner the collection scans with.</summary>
         public bool Selected
         {
-            get
-            {
-                CSDKException.Check(RecAPI.kRecGetScannerSelected(Settings.settingID, out string selected));
-                return selected == Name;
-            }
             set
             {
                 if (value)

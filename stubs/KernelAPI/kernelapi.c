@@ -35,7 +35,8 @@ static int load_settings(void)
     if (!dladdr((void *)load_settings, &info)) return 0;
     snprintf(path, sizeof path, "%s", info.dli_fname);
     char *slash = strrchr(path, '/');
-    snprintf(slash ? slash + 1 : path, sizeof path - (slash ? (size_t)(slash + 1 - path) : 0), "KernelAPI.settings");
+    size_t dir = slash ? (size_t)(slash + 1 - path) : 0;
+    snprintf(path + dir, sizeof path - dir, "KernelAPI.settings");
     FILE *f = fopen(path, "r");
     if (!f) return 0;
     setting_count = 0;
