@@ -1,10 +1,13 @@
 using Normenex.OmniPage.CSDK;
 using Normenex.OmniPage.CSDK.ArgTypes;
 using Normenex.OmniPage.CSDK.CAPI;
+using Normenex.OmniPage.CSDK.Objects;
 using Normenex.OmniPage.CSDK.RecPDF;
+using System.Drawing;
+using System.Drawing.Imaging;
 using Xunit;
 
-// 002/003 (RecAPI, CAPI.Settings) and 011 (RecPDF) on the engine stand-ins stubs/KernelAPI and stubs/RecPdf.
+// 002/003 (RecAPI, CAPI.Settings), 010 (Objects) and 011 (RecPDF) on the engine stand-ins stubs/KernelAPI and stubs/RecPdf.
 public class OcrTests
 {
     [Fact]
@@ -74,5 +77,59 @@ public class OcrTests
         }
         Assert.Null(RecPDF.Manager);
         RecPDF.Initialize().Dispose();
+    }
+
+    static string WriteBitmap(bool withMark)
+    {
+        var path = System.IO.Path.GetTempFileName();
+        using (var bitmap = new Bitmap(40, 30, PixelFormat.Format24bppRgb))
+        {
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                if (withMark)
+                    g.FillRectangle(Brushes.Black, 10, 10, 5, 5);
+            }
+            bitmap.Save(path, ImageFormat.Bmp);
+        }
+        return path;
+    }
+
+    [Fact]
+    public void EngineLoadsPagesAndKeepsSettingsPerCollection()
+    {
+        Engine.Init("Normenex", "Tests");
+        try
+        {
+            var global = new SettingCollection();
+            using (var copy = new SettingCollection(global))
+            {
+                copy["APIPlus.FreehPageAfterInsert"].BoolValue = false;
+                Assert.False(copy["APIPlus.FreehPageAfterInsert"].BoolValue);
+                Assert.True(global["APIPlus.FreehPageAfterInsert"].BoolValue);
+            }
+            using (var marked = new Page(WriteBitmap(true), 0))
+            using (var blank = new Page(WriteBitmap(false), 0))
+            {
+                Assert.False(marked.IsBlank);
+                Assert.True(blank.IsBlank);
+            }
+            var refused = Assert.Throws<CSDKException>(() => new Page(WriteFile("not an image"), 0));
+            Assert.Equal(0x80040501u, (uint)refused.Code);
+            Assert.Contains("bitmaps", refused.ExtendedInfo);
+        }
+        finally
+        {
+            Engine.ForceQuit();
+        }
+    }
+
+    [Fact]
+    public void EngineInitStopsAtARefusedLicence()
+    {
+        Engine.SetLicenseKey("licence.lcxz", "key");
+        var refused = Assert.Throws<CSDKException>(() => Engine.Init("Normenex", "Tests"));
+        Assert.Equal(0x8004C413u, (uint)refused.Code);
+        Assert.StartsWith("Engine error 0x8004C413", refused.Message);
     }
 }

@@ -200,31 +200,31 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
     }
 
     // Values that settings hold; the callers only cast them to and from int.
-    public enum CHR_FILTER { }
-    public enum DTXTOUTPUTFORMATS { }
+    public enum CHR_FILTER { CHR_ENH }
+    public enum DTXTOUTPUTFORMATS { DTXTPLAIN }
     public enum DocFormatter_Mode { }
-    public enum HNR_STYLE { }
+    public enum HNR_STYLE { HNR_EXACT_COLUMN_FILL_BOXES }
     public enum HPAGESaveFlags { }
     public enum IMF_IMAGEQUALITY { }
     public enum IMF_MRCLEVEL { }
     public enum IMF_PDFCOMPATIBILITY { }
     public enum IMF_PDFENCRYPTION { }
-    public enum IMG_CONVERSION { }
-    public enum IMG_DECOMP { }
-    public enum IMG_DESKEW { }
-    public enum IMG_INVERT { }
-    public enum IMG_RESENH { }
-    public enum IMG_ROTATE { }
-    public enum JPG_CODING_FLAGS { }
+    public enum IMG_CONVERSION { IMG_CONV_NONE }
+    public enum IMG_DECOMP { IMG_DECOMP_NONE }
+    public enum IMG_DESKEW { IMG_DESKEW_NONE }
+    public enum IMG_INVERT { IMG_INV_DARK }
+    public enum IMG_RESENH { IMG_RESENH_ON }
+    public enum IMG_ROTATE { IMG_ROTATE_LEFT }
+    public enum JPG_CODING_FLAGS { JPG_PROGRESSIVE }
     public enum OMR_FRAME { }
     public enum OMR_SENSE { }
     public enum OUTPUTLEVEL { }
-    public enum PAGEDESCRIPTION { }
+    public enum PAGEDESCRIPTION { PAGEDESC_PERFECT }
     public enum PDF_PROC_MODE { }
     public enum PDF_REC_MODE { }
-    public enum RETAINCOLOR { }
+    public enum RETAINCOLOR { RETAINCOLOR_NONE }
     public enum RETCODEINFO { }
-    public enum RMTRADEOFF { }
+    public enum RMTRADEOFF { RM_DEFAULT }
     public enum RSDAD { }
     public enum RSDAS { }
     public enum RSDDX { }

@@ -137,6 +137,12 @@ namespace Normenex.OmniPage.CSDK
         [DllImport(Engine, EntryPoint = "kRecGetImgArea", CallingConvention = CallingConvention.StdCall)]
         internal static extern RECERR _kRecGetImgArea(int sid, IntPtr hPageIn, IMAGEINDEX iiImg, ref RECT pSrcRect, ref SIZE pDstSize, [In, Out] IMG_INFO pImg, out IntPtr hPage);
 
+        [DllImport(Engine, EntryPoint = "kRecGetImgArea", CallingConvention = CallingConvention.StdCall)]
+        internal static extern RECERR _kRecGetImgArea(int sid, IntPtr hPageIn, IMAGEINDEX iiImg, ref RECT pSrcRect, IntPtr p4, [In, Out] IMG_INFO pImg, out IntPtr hPage);
+
+        [DllImport(Engine, EntryPoint = "kRecGetImgArea", CallingConvention = CallingConvention.StdCall)]
+        internal static extern RECERR _kRecGetImgArea(int sid, IntPtr hPageIn, IMAGEINDEX iiImg, IntPtr p3, IntPtr p4, [In, Out] IMG_INFO pImg, out IntPtr hPage);
+
         [DllImport(Engine, EntryPoint = "kRecGetImgFilePageInfo", CallingConvention = CallingConvention.StdCall)]
         internal static extern RECERR _kRecGetImgFilePageInfo(int sid, IntPtr hIFile, int nPage, [In, Out] IMG_INFO pImg, out IMF_FORMAT pFormat);
 
@@ -762,17 +768,15 @@ namespace Normenex.OmniPage.CSDK
             IMG_PADDING padding, [In, Out] IMG_INFO img, out IntPtr bits);
 
         /// <summary>
-        /// Gets an image area in the requested layout and copies it, row by row, into a new Bitmap of
-        /// the same size, depth and resolution; indexed images get a grey palette. The rectangle and
-        /// size are passed only when their flag is set, and the engine's buffer is released with kRecFree.
+        /// Gets an image area in the requested layout as a Bitmap. The rectangle and size are passed
+        /// only when their flag is set.
         /// </summary>
         private static RECERR GetImgAreaEx(int sid, IntPtr hPageIn, IMAGEINDEX iiImg, bool hasRect, RECT rect, bool hasSize, SIZE size,
             IMG_STRETCHMODE stretchMode, IMG_LINEORDER lineOrder, IMG_RGBORDER rgbOrder, bool strict, IMG_PADDING padding,
             out IMG_INFO img, out Bitmap bmp)
         {
             img = new IMG_INFO();
-            bmp = null;
-            IntPtr pRect = IntPtr.Zero, pSize = IntPtr.Zero, bits = IntPtr.Zero;
+            IntPtr pRect = IntPtr.Zero, pSize = IntPtr.Zero, bits;
             try
             {
                 if (hasRect)
@@ -786,6 +790,24 @@ namespace Normenex.OmniPage.CSDK
                     Marshal.StructureToPtr(size, pSize, false);
                 }
                 RECERR rc = _kRecGetImgAreaEx(sid, hPageIn, iiImg, pRect, pSize, stretchMode, lineOrder, rgbOrder, strict, padding, img, out bits);
+                return TakeBitmap(rc, img, bits, out bmp);
+            }
+            finally
+            {
+                if (pRect != IntPtr.Zero) Marshal.FreeHGlobal(pRect);
+                if (pSize != IntPtr.Zero) Marshal.FreeHGlobal(pSize);
+            }
+        }
+
+        /// <summary>
+        /// Copies the engine's image buffer, row by row, into a new Bitmap of the same size, depth and
+        /// resolution (indexed images get a grey palette) and releases the buffer with kRecFree.
+        /// </summary>
+        private static RECERR TakeBitmap(RECERR rc, IMG_INFO img, IntPtr bits, out Bitmap bmp)
+        {
+            bmp = null;
+            try
+            {
                 if (((uint)rc & ERR_SEV_ERROR) != 0 || bits == IntPtr.Zero)
                     return rc;
                 PixelFormat format;
@@ -827,8 +849,6 @@ namespace Normenex.OmniPage.CSDK
             }
             finally
             {
-                if (pRect != IntPtr.Zero) Marshal.FreeHGlobal(pRect);
-                if (pSize != IntPtr.Zero) Marshal.FreeHGlobal(pSize);
                 if (bits != IntPtr.Zero) _kRecFree(bits);
             }
         }

@@ -214,10 +214,10 @@ namespace Normenex.OmniPage.CSDK.Objects
 
         #region internal stuff
         /// <summary>
-        /// Asks the engine for a temp file name inside TempPath with the given prefix and postfix,
-        /// through a 4096-character buffer.
+        /// Asks the engine for a temp file name inside TempPath with the given prefix and postfix
+        /// (none when omitted), through a 4096-character buffer.
         /// </summary>
-        internal static string GetTempFileName(string prefix, string postfix)
+        internal static string GetTempFileName(string prefix = null, string postfix = null)
         {
             StringBuilder sb = new StringBuilder(4096);
             kRecGetTmpFileNameW(TempPath, prefix, postfix, sb, sb.Capacity);

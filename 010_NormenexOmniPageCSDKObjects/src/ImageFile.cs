@@ -218,7 +218,7 @@ namespace Normenex.OmniPage.CSDK.Objects
             bool res = false;
             // Static helper that needs no opened file; it asks the native layer about a format
             // value alone, e.g. before deciding whether to copy more than one page into a file.
-            CSDKException.Check(API.kRecIsMultipageImgFileFormat(format, ref res));
+            CSDKException.Check(API.kRecIsMultipageImgFileFormat(format, out res));
             return res;
         }
 

@@ -2292,8 +2292,8 @@ namespace Normenex.OmniPage.CSDK.Objects
 
 		/// <summary>
 		/// The GetImgAreaEx overloads add stretch mode, line order, RGB order, strictness and
-		/// padding to the same rect and size combinations, with the same ref form in the rect-only
-		/// case.
+		/// padding to the same rect and size combinations; the rect-only one also starts info at
+		/// default.
 		/// </summary>
 		internal Bitmap GetImgAreaEx(IMAGEINDEX imageindex, RECT rect, SIZE size, IMG_STRETCHMODE stretchmode, IMG_LINEORDER lineorder, IMG_RGBORDER rgborder, bool strict, IMG_PADDING padding, out IMG_INFO info)
 		{
@@ -2321,7 +2321,7 @@ namespace Normenex.OmniPage.CSDK.Objects
 			{
 				Bitmap bitmap = null;
 				info = default(IMG_INFO);
-				CSDKException.Check(RecAPI.kRecGetImgAreaEx(Settings.settingID, Handle, imageindex, rect, stretchmode, lineorder, rgborder, strict, padding, ref info, ref bitmap));
+				CSDKException.Check(RecAPI.kRecGetImgAreaEx(Settings.settingID, Handle, imageindex, rect, stretchmode, lineorder, rgborder, strict, padding, out info, out bitmap));
 				return bitmap;
 			}
 		}
@@ -2534,7 +2534,7 @@ namespace Normenex.OmniPage.CSDK.Objects
 			lock (this)
 			{
 				IntPtr newpage = IntPtr.Zero;
-				CSDKException.Check(RecAPI.kRecTransformImg(Settings.settingID, Handle, imageindex, sourcerect, bitsperpixel, ref newpage));
+				CSDKException.Check(RecAPI.kRecTransformImg(Settings.settingID, Handle, imageindex, sourcerect, bitsperpixel, out newpage));
 
 				return new Page(newpage, Settings);
 			}
@@ -2578,7 +2578,7 @@ namespace Normenex.OmniPage.CSDK.Objects
 			lock (this)
 			{
 				IntPtr newpage = IntPtr.Zero;
-				CSDKException.Check(RecAPI.kRecTransformImgPalette(Settings.settingID, Handle, imageindex, sourcerect, ref newpage));
+				CSDKException.Check(RecAPI.kRecTransformImgPalette(Settings.settingID, Handle, imageindex, sourcerect, out newpage));
 
 				return new Page(newpage, Settings);
 			}

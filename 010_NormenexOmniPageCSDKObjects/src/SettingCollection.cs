@@ -292,6 +292,9 @@ namespace Normenex.OmniPage.CSDK.Objects
 
       #region Properties
 
+      /// <summary>The setting of this name, read and written in this collection.</summary>
+      public SettingItem this[string name] { get { return new SettingItem(this, name); } }
+
       #region Advanced settings
 
       /// <summary>
@@ -714,7 +717,7 @@ namespace Normenex.OmniPage.CSDK.Objects
             // The string is filled by the engine through the ref argument, and null is only its
             // starting value.
             string o = null;
-            CSDKException.Check(RecAPI.kRecGetTrainingFileName(this.settingID, ref o), true);
+            CSDKException.Check(RecAPI.kRecGetTrainingFileName(this.settingID, out o), true);
 
             return o;
          }
@@ -845,7 +848,7 @@ namespace Normenex.OmniPage.CSDK.Objects
          get
          {
             bool o = false;
-            CSDKException.Check(RecAPI.kRecGetMorFaxed(this.settingID, ref o), true);
+            CSDKException.Check(RecAPI.kRecGetMorFaxed(this.settingID, out o), true);
 
             return o;
          }
@@ -957,7 +960,7 @@ namespace Normenex.OmniPage.CSDK.Objects
          get
          {
             string o = null;
-            CSDKException.Check(RecAPI.kRecGetUILang(ref o), true);
+            CSDKException.Check(RecAPI.kRecGetUILang(out o), true);
 
             return o;
          }
@@ -1156,7 +1159,7 @@ namespace Normenex.OmniPage.CSDK.Objects
             // The dictionary name is filled through the ref argument, and null is only its
             // starting value.
             string o = null;
-            CSDKException.Check(RecAPI.kRecGetUserDictionary(this.settingID, ref o), true);
+            CSDKException.Check(RecAPI.kRecGetUserDictionary(this.settingID, out o), true);
 
             return o;
          }

@@ -1,6 +1,6 @@
 /*
  * The small classes that SettingCollection and Page hand out, written from their callers: the settings
- * node a collection is (its engine number), the views a collection returns for its languages, code
+ * node a collection is (its engine number), one setting of a collection, the image of a page, the views a collection returns for its languages, code
  * pages, bar types, output formats, spelling languages and vertical dictionaries (each bound to the
  * collection), a scanner, and the arguments of the process and progress events.
  */
@@ -14,6 +14,50 @@ namespace Normenex.OmniPage.CSDK.Objects
     public abstract class SettingNode
     {
         internal int settingID;
+    }
+
+    /// <summary>One setting, found by name, as a settings collection holds it.</summary>
+    public class SettingItem
+    {
+        private readonly SettingCollection settings;
+        private readonly IntPtr handle;
+
+        internal SettingItem(SettingCollection settings, string name)
+        {
+            this.settings = settings;
+            CSDKException.Check(RecAPI.kRecSettingGetHandle(name, out handle));
+        }
+
+        public bool BoolValue
+        {
+            get
+            {
+                CSDKException.Check(RecAPI.kRecSettingGetInt(settings.settingID, handle, out int value));
+                return value != 0;
+            }
+            set { CSDKException.Check(RecAPI.kRecSettingSetInt(settings.settingID, handle, value ? 1 : 0)); }
+        }
+    }
+
+    /// <summary>One image of a page; the page tells it when its image changed.</summary>
+    public class Image
+    {
+        internal Page page;
+        internal IMAGEINDEX imageindex;
+
+        internal Image(Page page, IMAGEINDEX imageindex)
+        {
+            this.page = page;
+            this.imageindex = imageindex;
+        }
+
+        /// <summary>Raised when an edit through this image changed the page's image.</summary>
+        public event Action ImageChanged;
+
+        internal void FireImageChanged()
+        {
+            ImageChanged?.Invoke();
+        }
     }
 
     /// <summary>A view bound to one settings collection.</summary>

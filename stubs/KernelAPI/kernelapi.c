@@ -1,13 +1,17 @@
 /*
  * STAND-IN for the OCR engine library KernelAPI.dll, which is the host and is not rebuilt. It exports only
- * the entry points that the README examples of 002/003 call: kRecInit and kRecQuit, and the settings
- * store (settings collections, handles by name, types, integer values). The settings it knows are read
- * at kRecInit from KernelAPI.settings beside this library (name, type, default); every collection holds
- * its own values, copied from the collection it was created from.
+ * the entry points that the README examples of 002/003 and 010 call: kRecInit and kRecQuit, the settings
+ * store (settings collections, handles by name, types, integer values), the last error, temp names, and
+ * pages: loading an uncompressed 24/32-bit BMP, page files, blank-page detection. The settings it knows
+ * are read at kRecInit from KernelAPI.settings beside this library (name, type, default); every
+ * collection holds its own values, copied from the collection it was created from. It holds no licence:
+ * kRecSetLicense refuses every licence.
  * Build: gcc -shared -fPIC -o libKernelAPI.so kernelapi.c -ldl
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
+#include <stdint.h>
+#include <unistd.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -17,6 +21,8 @@ typedef unsigned int RECERR;
 #define API_ERROR_ERR 0x80040101u
 #define API_PARAMETER_ERR 0x80040102u
 #define STSMN_PARAMETER_ERR 0x80040301u
+#define IMF_READ_ERR 0x80040501u      /* the stand-in's own code for an image or page file it cannot read */
+#define LICENSE_REFUSED 0x8004C413u   /* the code Engine.TestAuthorized reports for a missing authorization */
 #define MAX_SETTINGS 512
 #define MAX_COLLECTIONS 64
 
@@ -143,5 +149,218 @@ RECERR kRecSettingSetInt(int sid, void *handle, int value)
 RECERR kRecFree(void *p)
 {
     free(p);
+    return REC_OK;
+}
+
+/* The last error, as kRecGetLastError reports it. */
+static RECERR last_rc;
+static int last_ext;
+static char last_desc[256];
+
+static RECERR fail(RECERR rc, const char *desc)
+{
+    last_rc = rc;
+    last_ext = 0;
+    snprintf(last_desc, sizeof last_desc, "%s", desc);
+    return rc;
+}
+
+RECERR kRecGetLastError(int *extended, char *desc, int capacity)
+{
+    if (extended) *extended = last_ext;
+    if (desc && capacity > 0) snprintf(desc, (size_t)capacity, "%s", last_desc);
+    return last_rc;
+}
+
+/* Strings handed back through a char** are malloc'd; the caller's marshaller frees them. */
+RECERR kRecGetLastErrorEx(char **xml)
+{
+    char text[512];
+    snprintf(text, sizeof text, "<Error Code=\"0x%08X\" Extended=\"%d\">%s</Error>", last_rc, last_ext, last_desc);
+    *xml = strdup(text);
+    return REC_OK;
+}
+
+RECERR kRecGetErrorUIText(RECERR rc, int extended, const char *info, char **message)
+{
+    char text[512];
+    snprintf(text, sizeof text, "Engine error 0x%08X (%d): %s", rc, extended, info ? info : "");
+    *message = strdup(text);
+    return REC_OK;
+}
+
+RECERR kRecSetLicense(const char *file, const char *key)
+{
+    (void)file; (void)key;
+    return fail(LICENSE_REFUSED, "No licence is accepted.");
+}
+
+/* UTF-16 strings, as the W entry points take them. */
+static int put16(uint16_t *out, int at, int len, const char *s)
+{
+    while (s && *s && at < len - 1) out[at++] = (unsigned char)*s++;
+    return at;
+}
+
+static int copy16(uint16_t *out, int at, int len, const uint16_t *s)
+{
+    while (s && *s && at < len - 1) out[at++] = *s++;
+    return at;
+}
+
+RECERR kRecGetTmpPathW(uint16_t *path, int len)
+{
+    const char *dir = getenv("TMPDIR");
+    if (!path || len < 2) return API_PARAMETER_ERR;
+    int n = put16(path, 0, len, dir && *dir ? dir : "/tmp");
+    if (n > 0 && path[n - 1] != '/') n = put16(path, n, len, "/");
+    path[n] = 0;
+    return REC_OK;
+}
+
+RECERR kRecGetTmpFileNameW(const uint16_t *dir, const uint16_t *prefix, const uint16_t *postfix, uint16_t *name, int len)
+{
+    static unsigned counter;
+    char unique[32];
+    if (!name || len < 2) return API_PARAMETER_ERR;
+    snprintf(unique, sizeof unique, "%d_%u", (int)getpid(), ++counter);
+    int n = copy16(name, 0, len, dir);
+    n = copy16(name, n, len, prefix);
+    n = put16(name, n, len, unique);
+    n = copy16(name, n, len, postfix);
+    name[n] = 0;
+    return REC_OK;
+}
+
+/* A page: a top-down 24-bit BGR image, and the page file it is linked to. */
+typedef struct { int width, height, dpix, dpiy, bpl; unsigned char *bits; char file[4096]; } PAGE;
+
+static uint32_t rd32(const unsigned char *p) { return p[0] | p[1] << 8 | p[2] << 16 | (uint32_t)p[3] << 24; }
+
+static PAGE *new_page(int width, int height, int dpix, int dpiy)
+{
+    PAGE *page = calloc(1, sizeof *page);
+    page->width = width; page->height = height; page->dpix = dpix; page->dpiy = dpiy;
+    page->bpl = (width * 3 + 3) / 4 * 4;
+    page->bits = calloc((size_t)page->bpl, (size_t)height);
+    return page;
+}
+
+RECERR kRecLoadImgF(int sid, const char *filename, PAGE **hpage, int index)
+{
+    unsigned char h[54];
+    (void)sid;
+    *hpage = NULL;
+    if (!initialized) return API_ERROR_ERR;
+    if (index != 0) return fail(API_PARAMETER_ERR, "A bitmap file holds one image.");
+    FILE *f = fopen(filename, "rb");
+    if (!f) return fail(IMF_READ_ERR, "The image file cannot be opened.");
+    int32_t width = 0, height = 0;
+    int bpp = 0;
+    if (fread(h, 1, sizeof h, f) == sizeof h && h[0] == 'B' && h[1] == 'M') {
+        width = (int32_t)rd32(h + 18); height = (int32_t)rd32(h + 22); bpp = h[28] | h[29] << 8;
+    }
+    uint32_t compression = rd32(h + 30);
+    if (width <= 0 || height == 0 || (bpp != 24 && bpp != 32) || (compression != 0 && compression != 3)) {
+        fclose(f);
+        return fail(IMF_READ_ERR, "Only uncompressed 24 and 32-bit bitmaps are read.");
+    }
+    int top_down = height < 0, rows = abs(height), src_bpl = (width * bpp + 31) / 32 * 4;
+    PAGE *page = new_page(width, rows, (int)(rd32(h + 38) * 254 + 5000) / 10000, (int)(rd32(h + 42) * 254 + 5000) / 10000);
+    unsigned char *row = malloc((size_t)src_bpl);
+    int ok = 1;
+    for (int y = 0; y < rows && ok; y++) {
+        long at = (long)rd32(h + 10) + (long)(top_down ? y : rows - 1 - y) * src_bpl;
+        ok = fseek(f, at, SEEK_SET) == 0 && fread(row, 1, (size_t)src_bpl, f) == (size_t)src_bpl;
+        for (int x = 0; ok && x < width; x++)
+            memcpy(page->bits + (size_t)y * page->bpl + x * 3, row + x * (bpp / 8), 3);
+    }
+    free(row);
+    fclose(f);
+    if (!ok) { free(page->bits); free(page); return fail(IMF_READ_ERR, "The bitmap is cut short."); }
+    *hpage = page;
+    return REC_OK;
+}
+
+RECERR kRecFreeImg(PAGE *page)
+{
+    if (!page) return API_PARAMETER_ERR;
+    free(page->bits);
+    free(page);
+    return REC_OK;
+}
+
+/* A page file: the size, resolution and pixels of the page. */
+static RECERR save_page(PAGE *page)
+{
+    if (!page || !page->file[0]) return API_PARAMETER_ERR;
+    FILE *f = fopen(page->file, "wb");
+    if (!f) return fail(IMF_READ_ERR, "The page file cannot be written.");
+    int header[4] = { page->width, page->height, page->dpix, page->dpiy };
+    int ok = fwrite(header, sizeof header, 1, f) == 1 && fwrite(page->bits, (size_t)page->bpl, (size_t)page->height, f) == (size_t)page->height;
+    return fclose(f) == 0 && ok ? REC_OK : fail(IMF_READ_ERR, "The page file cannot be written.");
+}
+
+RECERR kRecCreatePageFile(int sid, PAGE *page, const char *filename)
+{
+    (void)sid;
+    if (!page || !filename) return API_PARAMETER_ERR;
+    snprintf(page->file, sizeof page->file, "%s", filename);
+    return save_page(page);
+}
+
+RECERR kRecSavePageFile(int sid, PAGE *page) { (void)sid; return save_page(page); }
+
+RECERR kRecClosePageFile(int sid, PAGE *page)
+{
+    RECERR rc = kRecSavePageFile(sid, page);
+    if (page) page->file[0] = 0;
+    return rc;
+}
+
+RECERR kRecClosePageFileNoSave(int sid, PAGE *page)
+{
+    (void)sid;
+    if (!page) return API_PARAMETER_ERR;
+    page->file[0] = 0;
+    return REC_OK;
+}
+
+RECERR kRecOpenPageFileX(int sid, const char *filename, PAGE **hpage, unsigned flags)
+{
+    int header[4];
+    (void)sid; (void)flags;
+    *hpage = NULL;
+    FILE *f = fopen(filename, "rb");
+    if (!f) return fail(IMF_READ_ERR, "The page file cannot be opened.");
+    if (fread(header, sizeof header, 1, f) != 1 || header[0] <= 0 || header[1] <= 0) { fclose(f); return fail(IMF_READ_ERR, "Not a page file."); }
+    PAGE *page = new_page(header[0], header[1], header[2], header[3]);
+    int ok = fread(page->bits, (size_t)page->bpl, (size_t)page->height, f) == (size_t)page->height;
+    fclose(f);
+    if (!ok) { kRecFreeImg(page); return fail(IMF_READ_ERR, "The page file is cut short."); }
+    snprintf(page->file, sizeof page->file, "%s", filename);
+    *hpage = page;
+    return REC_OK;
+}
+
+RECERR kRecSetSerializationFlag(PAGE *page, int bit, int value)
+{
+    (void)bit; (void)value;
+    return page ? REC_OK : API_PARAMETER_ERR;
+}
+
+/* The stand-in keeps no zones, so a page has none. */
+RECERR kRecGetZoneCount(PAGE *page, int *count) { *count = 0; return page ? REC_OK : API_PARAMETER_ERR; }
+RECERR kRecGetOCRZoneCount(PAGE *page, int *count) { *count = 0; return page ? REC_OK : API_PARAMETER_ERR; }
+
+/* A page is blank when no pixel has a channel darker than mid-grey. */
+RECERR kRecDetectBlankPage(int sid, PAGE *page, int *blank)
+{
+    (void)sid;
+    if (!page) return API_PARAMETER_ERR;
+    *blank = 1;
+    for (int y = 0; y < page->height && *blank; y++)
+        for (int x = 0; x < page->width * 3; x++)
+            if (page->bits[(size_t)y * page->bpl + x] < 128) { *blank = 0; break; }
     return REC_OK;
 }
