@@ -859,6 +859,16 @@ namespace Normenex.OmniPage.CSDK
             return result;
         }
 
+        private delegate RECERR ArrayCall(out IntPtr array, out int count);
+
+        /// <summary>Makes a call that hands back an engine array and its count, and takes the array.</summary>
+        private static RECERR TakeArray<T>(ArrayCall call, out T[] result)
+        {
+            RECERR rc = call(out IntPtr array, out int count);
+            result = TakeArray<T>(array, count);
+            return rc;
+        }
+
         [DllImport(Engine, EntryPoint = "kRecGetLastErrorEx", CallingConvention = CallingConvention.StdCall)]
         private static extern RECERR _kRecGetLastErrorEx(out string xml);
 
@@ -928,16 +938,12 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetHSplitters(IntPtr hPage, IMAGEINDEX iiImg, int zone, out int[] positions)
         {
-            RECERR rc = _kRecGetHSplitters(hPage, iiImg, zone, out IntPtr array, out int count);
-            positions = TakeArray<int>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetHSplitters(hPage, iiImg, zone, out array, out count), out positions);
         }
 
         public static RECERR kRecGetVSplitters(IntPtr hPage, IMAGEINDEX iiImg, int zone, out int[] positions)
         {
-            RECERR rc = _kRecGetVSplitters(hPage, iiImg, zone, out IntPtr array, out int count);
-            positions = TakeArray<int>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetVSplitters(hPage, iiImg, zone, out array, out count), out positions);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetZoneRefAnchors", CallingConvention = CallingConvention.StdCall)]
@@ -945,9 +951,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetZoneRefAnchors(IntPtr hPage, int zone, out int[] indexes)
         {
-            RECERR rc = _kRecGetZoneRefAnchors(hPage, zone, out IntPtr array, out int count);
-            indexes = TakeArray<int>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetZoneRefAnchors(hPage, zone, out array, out count), out indexes);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetImgPalette", CallingConvention = CallingConvention.StdCall)]
@@ -955,9 +959,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetImgPalette(int sid, IntPtr hPage, IMAGEINDEX iiImg, out byte[] palette)
         {
-            RECERR rc = _kRecGetImgPalette(sid, hPage, iiImg, out IntPtr array, out int count);
-            palette = TakeArray<byte>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetImgPalette(sid, hPage, iiImg, out array, out count), out palette);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetLetterPalette", CallingConvention = CallingConvention.StdCall)]
@@ -965,9 +967,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetLetterPalette(IntPtr hPage, out uint[] palette)
         {
-            RECERR rc = _kRecGetLetterPalette(hPage, out IntPtr array, out int count);
-            palette = TakeArray<uint>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetLetterPalette(hPage, out array, out count), out palette);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetLetters", CallingConvention = CallingConvention.StdCall)]
@@ -975,9 +975,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetLetters(IntPtr hPage, IMAGEINDEX iiImg, out LETTER[] letters)
         {
-            RECERR rc = _kRecGetLetters(hPage, iiImg, out IntPtr array, out int count);
-            letters = TakeArray<LETTER>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetLetters(hPage, iiImg, out array, out count), out letters);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetZoneLayout", CallingConvention = CallingConvention.StdCall)]
@@ -988,16 +986,12 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetZoneLayout(IntPtr hPage, IMAGEINDEX iiImg, out RECT[] layout, int zone)
         {
-            RECERR rc = _kRecGetZoneLayout(hPage, iiImg, out IntPtr array, out int count, zone);
-            layout = TakeArray<RECT>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetZoneLayout(hPage, iiImg, out array, out count, zone), out layout);
         }
 
         public static RECERR kRecGetOCRZoneLayout(IntPtr hPage, IMAGEINDEX iiImg, out RECT[] layout, int zone)
         {
-            RECERR rc = _kRecGetOCRZoneLayout(hPage, iiImg, out IntPtr array, out int count, zone);
-            layout = TakeArray<RECT>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetOCRZoneLayout(hPage, iiImg, out array, out count, zone), out layout);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetZoneNodeArray", CallingConvention = CallingConvention.StdCall)]
@@ -1008,16 +1002,12 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetZoneNodeArray(IntPtr hPage, IMAGEINDEX iiImg, out POINT[] nodearray, int zone)
         {
-            RECERR rc = _kRecGetZoneNodeArray(hPage, iiImg, out IntPtr array, out int count, zone);
-            nodearray = TakeArray<POINT>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetZoneNodeArray(hPage, iiImg, out array, out count, zone), out nodearray);
         }
 
         public static RECERR kRecGetOCRZoneNodeArray(IntPtr hPage, IMAGEINDEX iiImg, out POINT[] nodearray, int zone)
         {
-            RECERR rc = _kRecGetOCRZoneNodeArray(hPage, iiImg, out IntPtr array, out int count, zone);
-            nodearray = TakeArray<POINT>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetOCRZoneNodeArray(hPage, iiImg, out array, out count, zone), out nodearray);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetRPPErrorList", CallingConvention = CallingConvention.StdCall)]
@@ -1025,9 +1015,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecGetRPPErrorList(out RPPERROR[] rppErrs)
         {
-            RECERR rc = _kRecGetRPPErrorList(out IntPtr array, out int count);
-            rppErrs = TakeArray<RPPERROR>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecGetRPPErrorList(out array, out count), out rppErrs);
         }
 
         [DllImport(Engine, EntryPoint = "kRecLoadFormTemplateLibrary", CallingConvention = CallingConvention.StdCall)]
@@ -1035,9 +1023,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR kRecLoadFormTemplateLibrary(int sid, string filename, bool loadsettings, ref IntPtr[] hformtemplatepages)
         {
-            RECERR rc = _kRecLoadFormTemplateLibrary(sid, filename, loadsettings, out IntPtr array, out int count);
-            hformtemplatepages = TakeArray<IntPtr>(array, count);
-            return rc;
+            return TakeArray((out IntPtr array, out int count) => _kRecLoadFormTemplateLibrary(sid, filename, loadsettings, out array, out count), out hformtemplatepages);
         }
 
         [DllImport(Engine, EntryPoint = "kRecGetZoneBarTypes", CallingConvention = CallingConvention.StdCall)]
