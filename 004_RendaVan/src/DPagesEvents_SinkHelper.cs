@@ -835,7 +835,7 @@ namespace RendaVan
 
 		public void Dispose()
 		{
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			// SuppressFinalize follows the explicit Finalize call so the garbage collector does
 			// not finalize this provider a second time.
 			GC.SuppressFinalize(this);

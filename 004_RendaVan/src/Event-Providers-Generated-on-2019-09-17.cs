@@ -338,7 +338,7 @@ namespace RendaVan
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Once Finalize has been called directly, this keeps the runtime from calling the
             // finalizer again when the object is collected.
             GC.SuppressFinalize(this);
@@ -608,7 +608,7 @@ namespace RendaVan
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
 	}
@@ -809,7 +809,7 @@ namespace RendaVan
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
 	}
@@ -1005,7 +1005,7 @@ namespace RendaVan
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Finalize has already run explicitly, so this stops the runtime from running the
             // finalizer a second time.
             GC.SuppressFinalize(this);

@@ -734,7 +734,7 @@ namespace RendaVan {
         /// object.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

@@ -548,7 +548,7 @@ namespace RendaVan
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

@@ -228,7 +228,7 @@ namespace RendaVan
 		{
 			// Finalize runs the cleanup, and SuppressFinalize then stops the garbage collector
 			// from running it a second time.
-			this.Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
@@ -485,7 +485,7 @@ namespace RendaVan
 		{
 			// Finalize does the cleanup, and SuppressFinalize keeps the collector from running it
 			// again.
-			this.Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
@@ -733,7 +733,7 @@ namespace RendaVan
 		{
 			// Finalize performs the cleanup, and SuppressFinalize keeps it from running again
 			// during garbage collection.
-			this.Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
@@ -982,7 +982,7 @@ namespace RendaVan
 		{
 			// Finalize runs first, then SuppressFinalize ensures the garbage collector does not
 			// run it again.
-			this.Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
@@ -1311,7 +1311,7 @@ namespace RendaVan
 		{
 			// Finalize does the cleanup, and SuppressFinalize then stops the collector from
 			// running it a second time.
-			this.Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion

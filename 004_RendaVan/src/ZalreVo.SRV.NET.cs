@@ -265,7 +265,7 @@ namespace RendaVan
 		{
 			// Runs the instance's finalization logic directly, then tells the GC to skip its
 			// finalizer so that logic does not run a second time.
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}//end of class IScannersEvents_EventProvider
@@ -601,7 +601,7 @@ namespace RendaVan
 		{
 			// Ends by suppressing finalization after running it explicitly, so it runs once, not
 			// twice.
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}//end of class DScannerEvents_EventProvider
@@ -934,7 +934,7 @@ namespace RendaVan
 		//......................................................................
 		public void Dispose() 
 		{
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}//end of class IScannerEvents_EventProvider
