@@ -38,7 +38,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecOpenImgFile(string filename, out IntPtr himagefile, FILEOPENMODE mode, IMF_FORMAT filetype);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecPackImgFile(int p0, string filename);
+        public static extern RECERR kRecPackImgFile(int sid, string filename);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecReplaceImgFilePage(int sid, IntPtr himagefile, int index, IntPtr himagefile2, int sourceindex);
@@ -53,7 +53,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRec3DDeskewImg(int sid, IntPtr hPage);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecAddZoneRect(IntPtr hPage, IMAGEINDEX imageindex, RECT rect, int p3);
+        public static extern RECERR kRecAddZoneRect(IntPtr hPage, IMAGEINDEX imageindex, RECT rect, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecApplyFormTemplate(int sid, IntPtr hPage, IntPtr hformtemplatepage);
@@ -98,7 +98,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecCreateBookPages(int sid, IntPtr hPage, out IntPtr cutpage1, out IntPtr cutpage2, [In] CUT_INFO info);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecCreateCombInfo(IntPtr hPage, int p1, [MarshalAs(UnmanagedType.Bool)] bool hastopborder, COMB_SPLITTER_HEIGHT splitterHeight);
+        public static extern RECERR kRecCreateCombInfo(IntPtr hPage, int zone, [MarshalAs(UnmanagedType.Bool)] bool hastopborder, COMB_SPLITTER_HEIGHT splitterHeight);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecCreateFormTemplate(int sid, IntPtr hPage);
@@ -107,7 +107,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecCreateImg(int sid, int cx, int cy, int cx2, int cy2, ushort BitsPerPixel, out IntPtr hpage);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecCreateTableInfo(IntPtr hPage, int p1);
+        public static extern RECERR kRecCreateTableInfo(IntPtr hPage, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecDecompressImgDataStream(int sid, IntPtr hPage);
@@ -116,10 +116,10 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecDeleteAllZones(IntPtr hPage);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecDeleteCombInfo(IntPtr hPage, int p1);
+        public static extern RECERR kRecDeleteCombInfo(IntPtr hPage, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecDeleteZone(IntPtr hPage, int p1);
+        public static extern RECERR kRecDeleteZone(IntPtr hPage, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecDeskewImg(int sid, IntPtr hPage, int slope);
@@ -140,7 +140,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecDetectImgSkew(int sid, IntPtr hPage, out int slope, out IMG_ROTATE rotate);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecDragCellBorder(IntPtr hPage, IMAGEINDEX imageindex, int p2, int cellindex, BORDERINDEX borderindex, out POINT xy, out POINT from, out POINT to, out POINT mmin, out POINT mmax);
+        public static extern RECERR kRecDragCellBorder(IntPtr hPage, IMAGEINDEX imageindex, int zone, int cellindex, BORDERINDEX borderindex, out POINT xy, out POINT from, out POINT to, out POINT mmin, out POINT mmax);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecDropImg(IntPtr hPage, IMAGEINDEX imageindex);
@@ -170,37 +170,37 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecFreeRecognitionData(IntPtr hPage);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetAnchorDrift(IntPtr hPage, IMAGEINDEX imageindex, int p2, out SIZE drift);
+        public static extern RECERR kRecGetAnchorDrift(IntPtr hPage, IMAGEINDEX imageindex, int zone, out SIZE drift);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetAnchorFlag(IntPtr hPage, int p1, ANCHORFLAG flag, [MarshalAs(UnmanagedType.Bool)] out bool value);
+        public static extern RECERR kRecGetAnchorFlag(IntPtr hPage, int zone, ANCHORFLAG flag, [MarshalAs(UnmanagedType.Bool)] out bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetAnchorInfo(IntPtr hPage, int i, ref ANCHORCONTENT content, ref ANCHORTYPE type);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetAnchorRefPoint(IntPtr hPage, int p1, out ANCHOR_REF_POINT value);
+        public static extern RECERR kRecGetAnchorRefPoint(IntPtr hPage, int zone, out ANCHOR_REF_POINT value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetAnchorRegExp(IntPtr hPage, int p1, out string text);
+        public static extern RECERR kRecGetAnchorRegExp(IntPtr hPage, int zone, out string text);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetAnchorText(IntPtr hPage, int p1, out string text);
+        public static extern RECERR kRecGetAnchorText(IntPtr hPage, int zone, out string text);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetCellColor(IntPtr hPage, int p1, int cellindex, out uint value);
+        public static extern RECERR kRecGetCellColor(IntPtr hPage, int zone, int cellindex, out uint value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetCellCount(IntPtr hPage, int p1, out int count);
+        public static extern RECERR kRecGetCellCount(IntPtr hPage, int zone, out int count);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetCellInfo(IntPtr hPage, IMAGEINDEX imageindex, int p2, int i, out CELL_INFO info);
+        public static extern RECERR kRecGetCellInfo(IntPtr hPage, IMAGEINDEX imageindex, int zone, int i, out CELL_INFO info);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetCombCellCount(IntPtr hPage, int p1, out int value);
+        public static extern RECERR kRecGetCombCellCount(IntPtr hPage, int zone, out int value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetCombInfo(IntPtr hPage, int p1, [MarshalAs(UnmanagedType.Bool)] out bool hastopborder, out COMB_SPLITTER_HEIGHT splitterHeight);
+        public static extern RECERR kRecGetCombInfo(IntPtr hPage, int zone, [MarshalAs(UnmanagedType.Bool)] out bool hastopborder, out COMB_SPLITTER_HEIGHT splitterHeight);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetCompressionLevel(int sid, ref int value);
@@ -230,7 +230,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecGetDTXTFormat(int sid, ref DTXTOUTPUTFORMATS value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetErrorUIText(RECERR p0, int ExtendedCode, string ExtendedInfo, out string message);
+        public static extern RECERR kRecGetErrorUIText(RECERR rc, int extendedCode, string extendedInfo, out string message);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetFaxCorrection(int sid, [MarshalAs(UnmanagedType.Bool)] ref bool value);
@@ -365,22 +365,22 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecGetNongriddedTableDetect(int sid, [MarshalAs(UnmanagedType.Bool)] ref bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetOCRZoneAttribute(IntPtr hPage, int p1, string key, out string value);
+        public static extern RECERR kRecGetOCRZoneAttribute(IntPtr hPage, int zone, string key, out string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetOCRZoneCount(IntPtr hPage, out int zonecount);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetOCRZoneData(IntPtr hPage, IMAGEINDEX imageindex, out ZONEDATA data, int p3);
+        public static extern RECERR kRecGetOCRZoneData(IntPtr hPage, IMAGEINDEX imageindex, out ZONEDATA data, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetOCRZoneFormFieldName(IntPtr hPage, int p1, out string value);
+        public static extern RECERR kRecGetOCRZoneFormFieldName(IntPtr hPage, int zone, out string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetOCRZoneName(IntPtr hPage, int p1, out string value);
+        public static extern RECERR kRecGetOCRZoneName(IntPtr hPage, int zone, out string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetOCRZoneText(int sid, IntPtr hPage, int p2, out string text);
+        public static extern RECERR kRecGetOCRZoneText(int sid, IntPtr hPage, int zone, out string text);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetOmrParams(int sid, [MarshalAs(UnmanagedType.Bool)] ref bool fill, ref OMR_FRAME frame, ref OMR_SENSE sensitivity);
@@ -392,7 +392,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecGetPdfTagInfo(int sid, [MarshalAs(UnmanagedType.Bool)] ref bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetPointInfoFromTable(IntPtr hPage, IMAGEINDEX imageindex, int p2, POINT point, int xdist, int ydist, out int cellindex, out BORDERINDEX borderindex);
+        public static extern RECERR kRecGetPointInfoFromTable(IntPtr hPage, IMAGEINDEX imageindex, int zone, POINT point, int xdist, int ydist, out int cellindex, out BORDERINDEX borderindex);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetPreprocessInfo(IntPtr hPage, out PREPROC_INFO info);
@@ -410,7 +410,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecGetRMTradeoff(int sid, ref RMTRADEOFF value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetTabPositionInTable(IntPtr hPage, IMAGEINDEX imageindex, int p2, POINT point, out POINT value);
+        public static extern RECERR kRecGetTabPositionInTable(IntPtr hPage, IMAGEINDEX imageindex, int zone, POINT point, out POINT value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetTemplateAttribute(IntPtr hPage, string key, out string value);
@@ -422,16 +422,16 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecGetWMPQuality(int sid, ref int value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetZoneAttribute(IntPtr hPage, int p1, string key, out string value);
+        public static extern RECERR kRecGetZoneAttribute(IntPtr hPage, int zone, string key, out string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecGetZoneCount(IntPtr hPage, out int zonecount);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetZoneFormFieldName(IntPtr hPage, int p1, out string value);
+        public static extern RECERR kRecGetZoneFormFieldName(IntPtr hPage, int zone, out string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecGetZoneName(IntPtr hPage, int p1, out string value);
+        public static extern RECERR kRecGetZoneName(IntPtr hPage, int zone, out string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecImgAutoEnhance(IntPtr hPage, byte blackpointred, byte whitepointred, byte blackpointgreen, byte whitepointgreen, byte blackpointblue, byte whitepointblue);
@@ -461,7 +461,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecInvertImgArea(int sid, IntPtr hPage, RECT rect);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecIsComb(IntPtr hPage, int p1, [MarshalAs(UnmanagedType.Bool)] out bool value);
+        public static extern RECERR kRecIsComb(IntPtr hPage, int zone, [MarshalAs(UnmanagedType.Bool)] out bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecIsImgPalette(int sid, IntPtr hPage, IMAGEINDEX imageindex, [MarshalAs(UnmanagedType.Bool)] out bool value);
@@ -503,10 +503,10 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecLoadZones(IntPtr hPage, string filename);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecLocateComb(int sid, IntPtr hPage, int p2);
+        public static extern RECERR kRecLocateComb(int sid, IntPtr hPage, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecLocateTable(int sid, IntPtr hPage, int p2, [MarshalAs(UnmanagedType.Bool)] bool force);
+        public static extern RECERR kRecLocateTable(int sid, IntPtr hPage, int zone, [MarshalAs(UnmanagedType.Bool)] bool force);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecLocateZones(int sid, IntPtr hPage);
@@ -518,10 +518,10 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecMatchImgFileFormat(int sid, IntPtr hPage, IMAGEINDEX imageindex, IMF_FORMAT format, [MarshalAs(UnmanagedType.Bool)] out bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecMergeCells(IntPtr hPage, IMAGEINDEX imageindex, int p2, RECT rect);
+        public static extern RECERR kRecMergeCells(IntPtr hPage, IMAGEINDEX imageindex, int zone, RECT rect);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecMoveCellBorder(IntPtr hPage, IMAGEINDEX imageindex, int p2, int cellindex, BORDERINDEX borderindex, POINT newposition);
+        public static extern RECERR kRecMoveCellBorder(IntPtr hPage, IMAGEINDEX imageindex, int zone, int cellindex, BORDERINDEX borderindex, POINT newposition);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecOpenMaintenanceUD(int sid);
@@ -578,37 +578,37 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecScanQuit();
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorContent(IntPtr hPage, int p1, ANCHORCONTENT content);
+        public static extern RECERR kRecSetAnchorContent(IntPtr hPage, int zone, ANCHORCONTENT content);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorDrift(IntPtr hPage, IMAGEINDEX imageindex, int p2, SIZE size);
+        public static extern RECERR kRecSetAnchorDrift(IntPtr hPage, IMAGEINDEX imageindex, int zone, SIZE size);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorFlag(IntPtr hPage, int p1, ANCHORFLAG flag, [MarshalAs(UnmanagedType.Bool)] bool value);
+        public static extern RECERR kRecSetAnchorFlag(IntPtr hPage, int zone, ANCHORFLAG flag, [MarshalAs(UnmanagedType.Bool)] bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorRefPoint(IntPtr hPage, int p1, ANCHOR_REF_POINT refpoint);
+        public static extern RECERR kRecSetAnchorRefPoint(IntPtr hPage, int zone, ANCHOR_REF_POINT refpoint);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorRegExp(IntPtr hPage, int p1, string zonetext);
+        public static extern RECERR kRecSetAnchorRegExp(IntPtr hPage, int zone, string zonetext);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorText(IntPtr hPage, int p1, string zonetext);
+        public static extern RECERR kRecSetAnchorText(IntPtr hPage, int zone, string zonetext);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetAnchorType(IntPtr hPage, int p1, ANCHORTYPE type);
+        public static extern RECERR kRecSetAnchorType(IntPtr hPage, int zone, ANCHORTYPE type);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetCellColor(IntPtr hPage, int p1, int cellindex, uint color);
+        public static extern RECERR kRecSetCellColor(IntPtr hPage, int zone, int cellindex, uint color);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetCells(IntPtr hPage, IMAGEINDEX imageindex, int p2, CELL_INFO[] cells);
+        public static extern RECERR kRecSetCells(IntPtr hPage, IMAGEINDEX imageindex, int zone, CELL_INFO[] cells);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetCombCells(IntPtr hPage, IMAGEINDEX imageindex, int p2, COMB_CELL_INFO[] cells);
+        public static extern RECERR kRecSetCombCells(IntPtr hPage, IMAGEINDEX imageindex, int zone, COMB_CELL_INFO[] cells);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetCombInfo(IntPtr hPage, int p1, [MarshalAs(UnmanagedType.Bool)] bool hastopborder, COMB_SPLITTER_HEIGHT splitterHeight);
+        public static extern RECERR kRecSetCombInfo(IntPtr hPage, int zone, [MarshalAs(UnmanagedType.Bool)] bool hastopborder, COMB_SPLITTER_HEIGHT splitterHeight);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecSetCompressionLevel(int sid, int value);
@@ -734,10 +734,10 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecSetNongriddedTableDetect(int sid, [MarshalAs(UnmanagedType.Bool)] bool value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetOCRZoneFormFieldName(IntPtr hPage, int p1, string name);
+        public static extern RECERR kRecSetOCRZoneFormFieldName(IntPtr hPage, int zone, string name);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetOCRZoneName(IntPtr hPage, int p1, string name);
+        public static extern RECERR kRecSetOCRZoneName(IntPtr hPage, int zone, string name);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecSetOmrParams(int sid, [MarshalAs(UnmanagedType.Bool)] bool fill, OMR_FRAME frame, OMR_SENSE sensitivity);
@@ -779,28 +779,28 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecSetWMPQuality(int sid, int value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetZoneAttribute(IntPtr hPage, int p1, string key, string value);
+        public static extern RECERR kRecSetZoneAttribute(IntPtr hPage, int zone, string key, string value);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetZoneBarTypes(IntPtr hPage, int p1, BAR_ENA[] types, [MarshalAs(UnmanagedType.Bool)] bool barbinary);
+        public static extern RECERR kRecSetZoneBarTypes(IntPtr hPage, int zone, BAR_ENA[] types, [MarshalAs(UnmanagedType.Bool)] bool barbinary);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetZoneFormFieldName(IntPtr hPage, int p1, string name);
+        public static extern RECERR kRecSetZoneFormFieldName(IntPtr hPage, int zone, string name);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetZoneLayout(IntPtr hPage, IMAGEINDEX imageindex, RECT[] rects, int p3);
+        public static extern RECERR kRecSetZoneLayout(IntPtr hPage, IMAGEINDEX imageindex, RECT[] rects, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetZoneName(IntPtr hPage, int p1, string name);
+        public static extern RECERR kRecSetZoneName(IntPtr hPage, int zone, string name);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecSetZoneOrder(IntPtr hPage, int[] order);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSetZoneRefAnchors(IntPtr hPage, int p1, int[] indices);
+        public static extern RECERR kRecSetZoneRefAnchors(IntPtr hPage, int zone, int[] indices);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSplitCells(IntPtr hPage, IMAGEINDEX imageindex, int p2, [MarshalAs(UnmanagedType.Bool)] bool vertical, RECT rect, POINT position, int linewidth, RLSTYLE linestyle, int linecolor);
+        public static extern RECERR kRecSplitCells(IntPtr hPage, IMAGEINDEX imageindex, int zone, [MarshalAs(UnmanagedType.Bool)] bool vertical, RECT rect, POINT position, int linewidth, RLSTYLE linestyle, int linecolor);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecStartWriteImgEx(int sid, [In] IMG_INFO info, START_CONV flags, byte[] palette, ref IntPtr hj2pimgfile);
@@ -809,7 +809,7 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecStopWriteImgEx(IntPtr hj2pimgfile, out IntPtr hpage);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecSubZoneRect(IntPtr hPage, IMAGEINDEX imageindex, RECT rect, int p3);
+        public static extern RECERR kRecSubZoneRect(IntPtr hPage, IMAGEINDEX imageindex, RECT rect, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecTransformImgByMatrix(int sid, IntPtr hPage, double[] matrix);
@@ -827,19 +827,19 @@ namespace Normenex.OmniPage.CSDK
         public static extern RECERR kRecUnlockBitmap(IntPtr hPage, IMAGEINDEX iamgeindex);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecUpdateAnchorZone(int sid, IntPtr hPage, IMAGEINDEX imageindex, RECT rect, int p4);
+        public static extern RECERR kRecUpdateAnchorZone(int sid, IntPtr hPage, IMAGEINDEX imageindex, RECT rect, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
         public static extern RECERR kRecUpdateImgFilePage(int sid, IntPtr hPage, IMAGEINDEX imageindex, IntPtr file, int index, IMF_FORMAT format);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecUpdateOCRZone(IntPtr hPage, IMAGEINDEX imageindex, [In] ZONE zoneinfo, int p3);
+        public static extern RECERR kRecUpdateOCRZone(IntPtr hPage, IMAGEINDEX imageindex, [In] ZONE zoneinfo, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecUpdateZone(IntPtr hPage, IMAGEINDEX imageindex, [In] ZONE zoneinfo, int p3);
+        public static extern RECERR kRecUpdateZone(IntPtr hPage, IMAGEINDEX imageindex, [In] ZONE zoneinfo, int zone);
 
         [DllImport(Engine, CallingConvention = CallingConvention.StdCall)]
-        public static extern RECERR kRecWriteImgEx(IntPtr hj2pimgfile, byte[] p1);
+        public static extern RECERR kRecWriteImgEx(IntPtr hj2pimgfile, byte[] line);
 
         // Managed forms that callers use where the native call needs another shape.
         /// <summary>Copies an array the engine allocated into a managed one and releases it with kRecFree.</summary>
