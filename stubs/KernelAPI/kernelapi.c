@@ -248,7 +248,7 @@ static PAGE *new_page(int width, int height, int dpix, int dpiy)
 
 RECERR kRecLoadImgF(int sid, const char *filename, PAGE **hpage, int index)
 {
-    unsigned char h[54];
+    unsigned char h[54] = { 0 };
     (void)sid;
     *hpage = NULL;
     if (!initialized) return API_ERROR_ERR;
