@@ -175,6 +175,15 @@ namespace Normenex.OmniPage.CSDK.ArgTypes
         }
 
         public virtual void Dispose() { }
+
+        /// <summary>
+        /// The native form of a callback, null for none; the marshaler keeps it alive for the call
+        /// it is passed to.
+        /// </summary>
+        internal static CallBackDelegate Native(ONETOUCH_CB callback)
+        {
+            return callback == null ? null : new CallBackDelegate(callback.OneTouchCallBack);
+        }
     }
 
     /// <summary>Called back with the engine's progress; the RECERR returned goes back to the engine.</summary>

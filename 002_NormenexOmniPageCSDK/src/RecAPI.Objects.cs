@@ -1090,41 +1090,27 @@ namespace Normenex.OmniPage.CSDK
         /// <summary>Processes the image files into docfile; the engine asks callback, if any, for more files as it goes.</summary>
         public static RECERR kRecProcessPages(int sid, string docfile, string[] imagefiles, ONETOUCH_CB callback, string template)
         {
-            var d = callback == null ? null : new ONETOUCH_CB.CallBackDelegate(callback.OneTouchCallBack);
-            RECERR rc = _kRecProcessPages(sid, docfile, imagefiles, d, template);
-            GC.KeepAlive(d);
-            return rc;
+            return _kRecProcessPages(sid, docfile, imagefiles, ONETOUCH_CB.Native(callback), template);
         }
 
         public static RECERR kRecProcessPagesEx(int sid, string docfile, string[] imagefiles, ONETOUCH_CB callback, string template)
         {
-            var d = callback == null ? null : new ONETOUCH_CB.CallBackDelegate(callback.OneTouchCallBack);
-            RECERR rc = _kRecProcessPagesEx(sid, docfile, imagefiles, d, template);
-            GC.KeepAlive(d);
-            return rc;
+            return _kRecProcessPagesEx(sid, docfile, imagefiles, ONETOUCH_CB.Native(callback), template);
         }
 
         [DllImport(Engine, EntryPoint = "kRecRotateImgArea", CallingConvention = CallingConvention.StdCall)]
-        private static extern RECERR _kRecRotateImgArea(int sid, IntPtr hPage, IMAGEINDEX iiImg, IntPtr pSrcRect, IMG_ROTATE rotation, [In, Out] IMG_INFO img, out IntPtr bits);
+        private static extern RECERR _kRecRotateImgArea(int sid, IntPtr hPage, IMAGEINDEX iiImg, ref RECT pSrcRect, IMG_ROTATE rotation, [In, Out] IMG_INFO img, out IntPtr bits);
+
+        [DllImport(Engine, EntryPoint = "kRecRotateImgArea", CallingConvention = CallingConvention.StdCall)]
+        private static extern RECERR _kRecRotateImgArea(int sid, IntPtr hPage, IMAGEINDEX iiImg, IntPtr p3, IMG_ROTATE rotation, [In, Out] IMG_INFO img, out IntPtr bits);
 
         /// <summary>Rotates an image area (the whole image when hasRect is false) into an engine buffer.</summary>
         private static RECERR RotateImgArea(int sid, IntPtr hPage, IMAGEINDEX iiImg, bool hasRect, RECT rect, IMG_ROTATE rotation, out IMG_INFO img, out IntPtr bits)
         {
             img = new IMG_INFO();
-            IntPtr pRect = IntPtr.Zero;
-            try
-            {
-                if (hasRect)
-                {
-                    pRect = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(RECT)));
-                    Marshal.StructureToPtr(rect, pRect, false);
-                }
-                return _kRecRotateImgArea(sid, hPage, iiImg, pRect, rotation, img, out bits);
-            }
-            finally
-            {
-                if (pRect != IntPtr.Zero) Marshal.FreeHGlobal(pRect);
-            }
+            return hasRect
+                ? _kRecRotateImgArea(sid, hPage, iiImg, ref rect, rotation, img, out bits)
+                : _kRecRotateImgArea(sid, hPage, iiImg, IntPtr.Zero, rotation, img, out bits);
         }
 
         private static RECERR RotateImgArea(int sid, IntPtr hPage, IMAGEINDEX iiImg, bool hasRect, RECT rect, IMG_ROTATE rotation, out IMG_INFO img, out byte[] bitmap)

@@ -135,10 +135,7 @@ namespace Normenex.OmniPage.CSDK
 
         public static RECERR RecProcessPagesEx(int sid, string docfile, string[] imagefiles, ONETOUCH_CB callback)
         {
-            var d = callback == null ? null : new ONETOUCH_CB.CallBackDelegate(callback.OneTouchCallBack);
-            RECERR rc = _RecProcessPagesEx(sid, docfile, imagefiles, d);
-            GC.KeepAlive(d);
-            return rc;
+            return _RecProcessPagesEx(sid, docfile, imagefiles, ONETOUCH_CB.Native(callback));
         }
     }
 }
