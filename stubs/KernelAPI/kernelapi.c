@@ -152,22 +152,20 @@ RECERR kRecFree(void *p)
     return REC_OK;
 }
 
-/* The last error, as kRecGetLastError reports it. */
+/* The last error, as kRecGetLastError reports it; the stand-in gives no extended codes (0). */
 static RECERR last_rc;
-static int last_ext;
 static char last_desc[256];
 
 static RECERR fail(RECERR rc, const char *desc)
 {
     last_rc = rc;
-    last_ext = 0;
     snprintf(last_desc, sizeof last_desc, "%s", desc);
     return rc;
 }
 
 RECERR kRecGetLastError(int *extended, char *desc, int capacity)
 {
-    if (extended) *extended = last_ext;
+    if (extended) *extended = 0;
     if (desc && capacity > 0) snprintf(desc, (size_t)capacity, "%s", last_desc);
     return last_rc;
 }
@@ -176,7 +174,7 @@ RECERR kRecGetLastError(int *extended, char *desc, int capacity)
 RECERR kRecGetLastErrorEx(char **xml)
 {
     char text[512];
-    snprintf(text, sizeof text, "<Error Code=\"0x%08X\" Extended=\"%d\">%s</Error>", last_rc, last_ext, last_desc);
+    snprintf(text, sizeof text, "<Error Code=\"0x%08X\" Extended=\"0\">%s</Error>", last_rc, last_desc);
     *xml = strdup(text);
     return REC_OK;
 }
