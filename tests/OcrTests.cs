@@ -117,6 +117,17 @@ public class OcrTests
             var refused = Assert.Throws<CSDKException>(() => new Page(WriteFile("not an image"), 0));
             Assert.Equal(0x80040501u, (uint)refused.Code);
             Assert.Contains("bitmaps", refused.ExtendedInfo);
+            // A failed call's error does not stay with the calls after it; a copy past the last free collection throws.
+            var copies = new System.Collections.Generic.List<SettingCollection>();
+            try
+            {
+                Assert.Throws<CSDKException>(() => { for (int i = 0; i < 100; i++) copies.Add(new SettingCollection(global)); });
+                Assert.NotEmpty(copies);
+            }
+            finally
+            {
+                copies.ForEach(c => c.Dispose());
+            }
         }
         finally
         {
@@ -131,5 +142,17 @@ public class OcrTests
         var refused = Assert.Throws<CSDKException>(() => Engine.Init("Normenex", "Tests"));
         Assert.Equal(0x8004C413u, (uint)refused.Code);
         Assert.StartsWith("Engine error 0x8004C413", refused.Message);
+        Engine.SetLicenseKey("licence.lcxz", "22", "key");
+        Assert.Equal(0x8004C413u, (uint)Assert.Throws<CSDKException>(() => Engine.Init("Normenex", "Tests")).Code);
+        Engine.Init("Normenex", "Tests");
+        try
+        {
+            Assert.Equal(0x8004C413u, (uint)Assert.Throws<CSDKException>(() => Engine.TestAuthorized(1)).Code);
+            using (new SettingCollection(new SettingCollection())) { }
+        }
+        finally
+        {
+            Engine.ForceQuit();
+        }
     }
 }

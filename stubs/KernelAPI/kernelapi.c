@@ -5,7 +5,7 @@
  * pages: loading an uncompressed 24/32-bit BMP, page files, blank-page detection. The settings it knows
  * are read at kRecInit from KernelAPI.settings beside this library (name, type, default); every
  * collection holds its own values, copied from the collection it was created from. It holds no licence:
- * kRecSetLicense refuses every licence.
+ * kRecSetLicense and kRecSetLicenseExW refuse every licence, and RecTestAuthorized authorizes no feature.
  * Build: gcc -shared -fPIC -o libKernelAPI.so kernelapi.c -ldl
  */
 #define _GNU_SOURCE
@@ -25,6 +25,22 @@ typedef unsigned int RECERR;
 #define LICENSE_REFUSED 0x8004C413u   /* the code Engine.TestAuthorized reports for a missing authorization */
 #define MAX_SETTINGS 512
 #define MAX_COLLECTIONS 64
+
+/* The last error, as kRecGetLastError reports it; the stand-in gives no extended codes (0). Every call
+ * but the last-error readers and kRecFree sets it: a call that succeeds leaves it at REC_OK. */
+static RECERR last_rc;
+static char last_desc[256];
+
+static RECERR fail(RECERR rc, const char *desc)
+{
+    last_rc = rc;
+    snprintf(last_desc, sizeof last_desc, "%s", desc);
+    return rc;
+}
+
+static RECERR no_error(void) { return fail(REC_OK, ""); }
+static RECERR bad_parameter(void) { return fail(API_PARAMETER_ERR, "A parameter is not valid."); }
+static RECERR not_started(void) { return fail(API_ERROR_ERR, "The engine is not started."); }
 
 /* STSTYPES as the .NET layer numbers them */
 static const char *type_names[] = { "BOOL", "INT", "DBL", "STRING", "USTRING", "ENUM", "BOOL_A", "INT_A", "DBL_A", "ENUM_S", "BOOL_S" };
@@ -61,50 +77,51 @@ static int load_settings(void)
 RECERR kRecInit(const char *company, const char *product)
 {
     (void)company; (void)product;
-    if (!load_settings()) return API_ERROR_ERR;
+    if (!load_settings()) return fail(API_ERROR_ERR, "KernelAPI.settings cannot be read.");
     values[0] = realloc(values[0], sizeof(int) * MAX_SETTINGS);
     for (int i = 0; i < setting_count; i++) values[0][i] = settings[i].def;
     initialized = 1;
-    return REC_OK;
+    return no_error();
 }
 
 RECERR kRecQuit(void)
 {
     for (int s = 0; s < MAX_COLLECTIONS; s++) { free(values[s]); values[s] = NULL; }
     initialized = 0;
-    return REC_OK;
+    return no_error();
 }
 
 int kRecCreateSettingsCollection(int from)
 {
-    if (!initialized || from < 0 || from >= MAX_COLLECTIONS || !values[from]) return -1;
+    if (!initialized) return not_started(), -1;
+    if (from < 0 || from >= MAX_COLLECTIONS || !values[from]) return bad_parameter(), -1;
     for (int s = 1; s < MAX_COLLECTIONS; s++)
         if (!values[s]) {
             values[s] = malloc(sizeof(int) * MAX_SETTINGS);
             memcpy(values[s], values[from], sizeof(int) * MAX_SETTINGS);
-            return s;
+            return no_error(), s;
         }
-    return -1;
+    return fail(API_ERROR_ERR, "No settings collection is left."), -1;
 }
 
 RECERR kRecDeleteSettingsCollection(int sid)
 {
-    if (sid <= 0 || sid >= MAX_COLLECTIONS || !values[sid]) return API_PARAMETER_ERR;
+    if (sid <= 0 || sid >= MAX_COLLECTIONS || !values[sid]) return bad_parameter();
     free(values[sid]);
     values[sid] = NULL;
-    return REC_OK;
+    return no_error();
 }
 
 /* A handle is the setting's index plus one, so no handle is null. */
 RECERR kRecSettingGetHandle(void *root, const char *name, void **handle, int *has_setting)
 {
     (void)root;
-    if (!initialized) return API_ERROR_ERR;
+    if (!initialized) return not_started();
     *handle = NULL;
     for (int i = 0; i < setting_count; i++)
         if (!strcmp(settings[i].name, name)) { *handle = (void *)(size_t)(i + 1); break; }
     if (has_setting) *has_setting = *handle != NULL;
-    return REC_OK;
+    return no_error();
 }
 
 static int index_of(void *handle)
@@ -116,17 +133,17 @@ static int index_of(void *handle)
 RECERR kRecSettingGetType(void *handle, int *type)
 {
     int i = index_of(handle);
-    if (i < 0) return API_PARAMETER_ERR;
+    if (i < 0) return bad_parameter();
     *type = settings[i].type;
-    return REC_OK;
+    return no_error();
 }
 
 static int *int_value(int sid, void *handle, RECERR *rc)
 {
     int i = index_of(handle);
-    *rc = REC_OK;
-    if (i < 0 || sid < 0 || sid >= MAX_COLLECTIONS || !values[sid]) { *rc = API_PARAMETER_ERR; return NULL; }
-    if (settings[i].type != 0 && settings[i].type != 1 && settings[i].type != 5) { *rc = STSMN_PARAMETER_ERR; return NULL; }
+    if (i < 0 || sid < 0 || sid >= MAX_COLLECTIONS || !values[sid]) { *rc = bad_parameter(); return NULL; }
+    if (settings[i].type != 0 && settings[i].type != 1 && settings[i].type != 5) { *rc = fail(STSMN_PARAMETER_ERR, "The setting holds no integer."); return NULL; }
+    *rc = no_error();
     return &values[sid][i];
 }
 
@@ -150,17 +167,6 @@ RECERR kRecFree(void *p)
 {
     free(p);
     return REC_OK;
-}
-
-/* The last error, as kRecGetLastError reports it; the stand-in gives no extended codes (0). */
-static RECERR last_rc;
-static char last_desc[256];
-
-static RECERR fail(RECERR rc, const char *desc)
-{
-    last_rc = rc;
-    snprintf(last_desc, sizeof last_desc, "%s", desc);
-    return rc;
 }
 
 RECERR kRecGetLastError(int *extended, char *desc, int capacity)
@@ -193,6 +199,20 @@ RECERR kRecSetLicense(const char *file, const char *key)
     return fail(LICENSE_REFUSED, "No licence is accepted.");
 }
 
+RECERR kRecSetLicenseExW(const uint16_t *file, const uint16_t *version, const uint16_t *key)
+{
+    (void)file; (void)version; (void)key;
+    return kRecSetLicense(NULL, NULL);
+}
+
+/* No feature is authorized: 0, with the same refusal as the last error. */
+int RecTestAuthorized(unsigned feature)
+{
+    (void)feature;
+    kRecSetLicense(NULL, NULL);
+    return 0;
+}
+
 /* UTF-16 strings, as the W entry points take them. */
 static int put16(uint16_t *out, int at, int len, const char *s)
 {
@@ -209,25 +229,25 @@ static int copy16(uint16_t *out, int at, int len, const uint16_t *s)
 RECERR kRecGetTmpPathW(uint16_t *path, int len)
 {
     const char *dir = getenv("TMPDIR");
-    if (!path || len < 2) return API_PARAMETER_ERR;
+    if (!path || len < 2) return bad_parameter();
     int n = put16(path, 0, len, dir && *dir ? dir : "/tmp");
     if (n > 0 && path[n - 1] != '/') n = put16(path, n, len, "/");
     path[n] = 0;
-    return REC_OK;
+    return no_error();
 }
 
 RECERR kRecGetTmpFileNameW(const uint16_t *dir, const uint16_t *prefix, const uint16_t *postfix, uint16_t *name, int len)
 {
     static unsigned counter;
     char unique[32];
-    if (!name || len < 2) return API_PARAMETER_ERR;
+    if (!name || len < 2) return bad_parameter();
     snprintf(unique, sizeof unique, "%d_%u", (int)getpid(), ++counter);
     int n = copy16(name, 0, len, dir);
     n = copy16(name, n, len, prefix);
     n = put16(name, n, len, unique);
     n = copy16(name, n, len, postfix);
     name[n] = 0;
-    return REC_OK;
+    return no_error();
 }
 
 /* A page: a top-down 24-bit BGR image, and the page file it is linked to. */
@@ -249,7 +269,7 @@ RECERR kRecLoadImgF(int sid, const char *filename, PAGE **hpage, int index)
     unsigned char h[54] = { 0 };
     (void)sid;
     *hpage = NULL;
-    if (!initialized) return API_ERROR_ERR;
+    if (!initialized) return not_started();
     if (index != 0) return fail(API_PARAMETER_ERR, "A bitmap file holds one image.");
     FILE *f = fopen(filename, "rb");
     if (!f) return fail(IMF_READ_ERR, "The image file cannot be opened.");
@@ -277,32 +297,32 @@ RECERR kRecLoadImgF(int sid, const char *filename, PAGE **hpage, int index)
     fclose(f);
     if (!ok) { free(page->bits); free(page); return fail(IMF_READ_ERR, "The bitmap is cut short."); }
     *hpage = page;
-    return REC_OK;
+    return no_error();
 }
 
 RECERR kRecFreeImg(PAGE *page)
 {
-    if (!page) return API_PARAMETER_ERR;
+    if (!page) return bad_parameter();
     free(page->bits);
     free(page);
-    return REC_OK;
+    return no_error();
 }
 
 /* A page file: the size, resolution and pixels of the page. */
 static RECERR save_page(PAGE *page)
 {
-    if (!page || !page->file[0]) return API_PARAMETER_ERR;
+    if (!page || !page->file[0]) return bad_parameter();
     FILE *f = fopen(page->file, "wb");
     if (!f) return fail(IMF_READ_ERR, "The page file cannot be written.");
     int header[4] = { page->width, page->height, page->dpix, page->dpiy };
     int ok = fwrite(header, sizeof header, 1, f) == 1 && fwrite(page->bits, (size_t)page->bpl, (size_t)page->height, f) == (size_t)page->height;
-    return fclose(f) == 0 && ok ? REC_OK : fail(IMF_READ_ERR, "The page file cannot be written.");
+    return fclose(f) == 0 && ok ? no_error() : fail(IMF_READ_ERR, "The page file cannot be written.");
 }
 
 RECERR kRecCreatePageFile(int sid, PAGE *page, const char *filename)
 {
     (void)sid;
-    if (!page || !filename) return API_PARAMETER_ERR;
+    if (!page || !filename) return bad_parameter();
     snprintf(page->file, sizeof page->file, "%s", filename);
     return save_page(page);
 }
@@ -319,9 +339,9 @@ RECERR kRecClosePageFile(int sid, PAGE *page)
 RECERR kRecClosePageFileNoSave(int sid, PAGE *page)
 {
     (void)sid;
-    if (!page) return API_PARAMETER_ERR;
+    if (!page) return bad_parameter();
     page->file[0] = 0;
-    return REC_OK;
+    return no_error();
 }
 
 RECERR kRecOpenPageFileX(int sid, const char *filename, PAGE **hpage, unsigned flags)
@@ -338,27 +358,27 @@ RECERR kRecOpenPageFileX(int sid, const char *filename, PAGE **hpage, unsigned f
     if (!ok) { kRecFreeImg(page); return fail(IMF_READ_ERR, "The page file is cut short."); }
     snprintf(page->file, sizeof page->file, "%s", filename);
     *hpage = page;
-    return REC_OK;
+    return no_error();
 }
 
 RECERR kRecSetSerializationFlag(PAGE *page, int bit, int value)
 {
     (void)bit; (void)value;
-    return page ? REC_OK : API_PARAMETER_ERR;
+    return page ? no_error() : bad_parameter();
 }
 
 /* The stand-in keeps no zones, so a page has none. */
-RECERR kRecGetZoneCount(PAGE *page, int *count) { *count = 0; return page ? REC_OK : API_PARAMETER_ERR; }
-RECERR kRecGetOCRZoneCount(PAGE *page, int *count) { *count = 0; return page ? REC_OK : API_PARAMETER_ERR; }
+RECERR kRecGetZoneCount(PAGE *page, int *count) { *count = 0; return page ? no_error() : bad_parameter(); }
+RECERR kRecGetOCRZoneCount(PAGE *page, int *count) { *count = 0; return page ? no_error() : bad_parameter(); }
 
 /* A page is blank when no pixel has a channel darker than mid-grey. */
 RECERR kRecDetectBlankPage(int sid, PAGE *page, int *blank)
 {
     (void)sid;
-    if (!page) return API_PARAMETER_ERR;
+    if (!page) return bad_parameter();
     *blank = 1;
     for (int y = 0; y < page->height && *blank; y++)
         for (int x = 0; x < page->width * 3; x++)
             if (page->bits[(size_t)y * page->bpl + x] < 128) { *blank = 0; break; }
-    return REC_OK;
+    return no_error();
 }
