@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
@@ -23,6 +24,14 @@ public class LmsTests
 
     static string Send(IHandler h, string cmd) { return h.HandleCommand(cmd + "<EOF>"); }
 
+    static string Ask(NetworkStream s, string msg)
+    {
+        var b = Encoding.UTF8.GetBytes(msg);
+        s.Write(b, 0, b.Length);
+        var buf = new byte[256];
+        return Encoding.UTF8.GetString(buf, 0, s.Read(buf, 0, buf.Length));
+    }
+
     [Fact]
     public void ClientIsServedOverTheSocketThroughVersionSelection()
     {
@@ -30,13 +39,7 @@ public class LmsTests
         using (var client = new TcpClient("127.0.0.1", 18028))
         {
             var s = client.GetStream();
-            Func<string, string> ask = msg =>
-            {
-                var b = Encoding.UTF8.GetBytes(msg);
-                s.Write(b, 0, b.Length);
-                var buf = new byte[256];
-                return Encoding.UTF8.GetString(buf, 0, s.Read(buf, 0, buf.Length));
-            };
+            Func<string, string> ask = msg => Ask(s, msg);
             Assert.Equal("ERROR<EOF>", ask("GV<EOF>"));
             Assert.Equal("ERROR<EOF>", ask("SV9.9<EOF>"));
             Assert.Equal("OK<EOF>", ask("SV1.1<EOF>"));
@@ -44,6 +47,31 @@ public class LmsTests
             Assert.Matches("^(TRUE|FALSE)<EOF>$", ask("AM<EOF>"));
             Assert.Equal("OK<EOF>1.0<EOF>", ask("SV1.0<EOF>GV<EOF>") + ask(""));
             Assert.Equal("", ask("TP<EOF>"));
+        }
+    }
+
+    [Fact]
+    public void TpEndsTheProgramWithItsWindow()
+    {
+        var lms = Process.Start(new ProcessStartInfo("mono", "LMS.exe /noservice")
+            { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
+        try
+        {
+            TcpClient client = null;
+            for (int i = 0; client == null && i < 150; i++)
+                try { client = new TcpClient("127.0.0.1", 18018); }
+                catch (SocketException) { Thread.Sleep(100); }
+            using (client)
+            {
+                Thread.Sleep(2000);   // the port opens before the window's message loop runs
+                Assert.Equal("OK<EOF>", Ask(client.GetStream(), "SV1.1<EOF>"));
+                Ask(client.GetStream(), "TP<EOF>");
+            }
+            Assert.True(lms.WaitForExit(20000));
+        }
+        finally
+        {
+            if (!lms.HasExited) lms.Kill();
         }
     }
 
@@ -133,10 +161,10 @@ public class LmsTests
     }
 
     [Fact]
-    public void CorruptedStoreIsReported()
+    public void PlainStoreWrittenByHandIsCorruptedNeverALicence()
     {
         var store = Path.Combine(Path.GetDirectoryName(PublicLog.GetFullPath(false)), "Licenses.dat");
-        File.WriteAllText(store, "Product=Demo;Version=1.0\n");
+        File.WriteAllText(store, "Serial=S1;Product=Demo;Version=1.0;Expires=2099-01-01;Offline=2099-01-01;Features=1A\n");
         try
         {
             Assert.Equal("CORRUPTED<EOF>", Send(NewHandler(), "SP P=Demo;V=1.0"));

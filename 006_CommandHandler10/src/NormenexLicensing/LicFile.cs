@@ -1,6 +1,7 @@
 /*
  * One licence as the licence server issues it and the store keeps it: a line of
- * Name=Value pairs separated by ';' (Serial, Product, Version, Expires, Offline, Features, Customer).
+ * Name=Value pairs separated by ';' (Serial, Product, Version, Expires, Offline, Features, Customer; the
+ * store adds Pages, the processed-page count).
  */
 using System;
 using System.Collections.Generic;
@@ -27,6 +28,7 @@ namespace NormenexLicensing
         internal string this[string name]
         {
             get { string v; return m_values.TryGetValue(name, out v) ? v : ""; }
+            set { m_values[name] = value; }
         }
 
         internal string[] Features

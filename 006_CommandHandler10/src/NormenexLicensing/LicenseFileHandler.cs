@@ -1,6 +1,6 @@
 /*
- * Keeps the licences of this machine in a store file beside the public log and answers the
- * handler's questions about them. Licences come only from the licence server (setting
+ * Keeps the licences of this machine in a store file beside the public log, encrypted so that only this
+ * manager on this machine reads it, and answers the handler's questions about them. Licences come only from the licence server (setting
  * LicenceServerUrl): download, activation, import and set all send the serial or licence data
  * with this machine's fingerprint and store what the server returns.
  */
@@ -50,9 +50,23 @@ namespace NormenexLicensing
             return offline <= 30 ? "offline" : "ok";
         }
 
+        /// <summary>
+        /// Adds the pages to the processed-page count (field Pages) stored with the selected licence, read
+        /// anew so that the counts of other clients stay; a licence no longer stored is no valid one.
+        /// </summary>
         public string IncreaseProcessedPages(uint pages)
         {
-            return ProductValidityOfflineWarning() < 0 ? "ERROR" : "OK";
+            if (ProductValidityOfflineWarning() < 0)
+                return "ERROR";
+            var all = Load();
+            var stored = all.FirstOrDefault(l => l.GetSerial() == m_current.GetSerial());
+            if (stored == null)
+                return "ERROR";
+            ulong processed;
+            ulong.TryParse(stored["Pages"], out processed);
+            stored["Pages"] = (processed + pages).ToString();
+            Save(all, null);
+            return "OK";
         }
 
         public string DownloadLicense(string sn)
@@ -159,14 +173,29 @@ namespace NormenexLicensing
         {
             if (!File.Exists(m_storePath))
                 return new List<LicFile>();
-            return File.ReadAllLines(m_storePath).Where(l => l.Trim().Length > 0).Select(l => new LicFile(l)).ToList();
+            byte[] text;
+            try
+            {
+                text = ProtectedData.Unprotect(File.ReadAllBytes(m_storePath), StoreEntropy(), DataProtectionScope.LocalMachine);
+            }
+            catch (CryptographicException)
+            {
+                throw new CommandHandler_1_0.CorruptionException("The licence store cannot be decrypted.");
+            }
+            return Encoding.UTF8.GetString(text).Split('\n').Where(l => l.Trim().Length > 0).Select(l => new LicFile(l)).ToList();
         }
 
         /// <summary>Writes the store: the licences except the one with serial sn, then the added ones.</summary>
         private void Save(IEnumerable<LicFile> licences, string sn, params LicFile[] added)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(m_storePath));
-            File.WriteAllLines(m_storePath, licences.Where(l => l.GetSerial() != sn).Concat(added).Select(l => l.ToString()).ToArray());
+            string text = string.Join("\n", licences.Where(l => l.GetSerial() != sn).Concat(added).Select(l => l.ToString()));
+            File.WriteAllBytes(m_storePath, ProtectedData.Protect(Encoding.UTF8.GetBytes(text), StoreEntropy(), DataProtectionScope.LocalMachine));
+        }
+
+        private static byte[] StoreEntropy()
+        {
+            return Encoding.UTF8.GetBytes(GetHardwareFingerprint());
         }
     }
 }

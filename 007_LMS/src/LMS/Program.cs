@@ -154,15 +154,15 @@ namespace LMS {
             }
 
             /// <summary>
-            /// Runs when the manager raises its quit event. It clears the window's manager
-            /// reference so FormClosing skips Exit, and queues Close on the current thread's
-            /// dispatcher. Then it ends this context's loop and all message loops.
+            /// Runs when the manager raises its quit event, on the client's or the timer's thread. It
+            /// clears the window's manager reference so FormClosing skips Exit, and queues Close on
+            /// the window's own thread. Then it ends this context's loop and all message loops.
             /// </summary>
             void HandleLMSQuit(object sender, EventArgs e) {
                 if (m_mainWnd != null) {
                     m_mainWnd.m_LicenceMgr = null;
 
-                    Dispatcher.CurrentDispatcher.BeginInvoke(new Action(m_mainWnd.Close));
+                    m_mainWnd.BeginInvoke(new Action(m_mainWnd.Close));
                 }
                 ExitThread();
                 Application.Exit();
