@@ -1,8 +1,8 @@
 /*
- * Keeps the licences of this machine in a store file beside the public log, encrypted so that only this
- * manager on this machine reads it, and answers the handler's questions about them. Licences come only from the licence server (setting
- * LicenceServerUrl): download, activation, import and set all send the serial or licence data
- * with this machine's fingerprint and store what the server returns.
+ * Keeps the licences of this machine in a store file beside the public log, encrypted so that only
+ * this manager on this machine reads it, and answers the handler's questions about them. Licences
+ * come only from the licence server (setting LicenceServerUrl): download, activation, import and set
+ * all send the serial or licence data with this machine's fingerprint and store what the server returns.
  */
 using System;
 using System.Collections.Generic;
