@@ -1168,6 +1168,10 @@ namespace Normenex.OmniPage.CSDK
                         pImg = new IMG_INFO();
 			IntPtr hPage;
 			RECERR retval = _kRecGetImgArea(sid, hPageIn, iiImg, ref pSrcRect, ref pDstSize, pImg, out hPage);
+                        if ((int)retval < 0 || hPage == IntPtr.Zero) {
+                                pBitmap = null;
+                                return retval;
+                        }
                         // The byte count is the line length times the height; for example 100
                         // bytes per line and 50 rows give 5000 bytes.
                         int size = (int)(pImg.BytesPerLine * pImg.Size.cy);
@@ -1189,6 +1193,10 @@ namespace Normenex.OmniPage.CSDK
 			// A null pointer takes the rectangle's place; sizing, copying and freeing follow the
 			// same order as the rectangle overload.
 			RECERR retval = _kRecGetImgArea (sid, hPageIn, iiImg, IntPtr.Zero, ref pDstSize, pImg, out hPage);
+                        if ((int)retval < 0 || hPage == IntPtr.Zero) {
+                                pBitmap = null;
+                                return retval;
+                        }
                         int size = (int)(pImg.BytesPerLine * pImg.Size.cy);
                         pBitmap = new byte[size];
                         Marshal.Copy (hPage, pBitmap, 0, size);
