@@ -911,9 +911,11 @@ namespace Normenex.OmniPage.CSDK.CAPI
 		public static bool IsSetting(string settingName)
 		{
 			bool hasSetting;
-			// The name passes the strict lookup before the engine is asked about the resulting
-			// handle.
-			RECERR result = RecAPI.kRecSettingHasSetting(GetStrictSettingHandle(settingName), out hasSetting);
+			// The name passes the lenient lookup, so an absent name returns false before the
+			// engine is asked about the resulting handle.
+			IntPtr settingHandle = GetSettingHandle(settingName, out hasSetting);
+			if (!hasSetting) return false;
+			RECERR result = RecAPI.kRecSettingHasSetting(settingHandle, out hasSetting);
 			if (result != RECERR.OK) throw new SettingException(result);
 			return hasSetting;
 		}
@@ -1115,6 +1117,7 @@ namespace Normenex.OmniPage.CSDK.CAPI
 			// with each element's id and val written through out arguments into the array slot. A
 			// count of zero returns an empty array.
 			RECERR result = RecAPI.kRecSettingGetNumberOfEnumElements(settingHandle, out cnt);
+			if (result != RECERR.OK) throw new SettingException(result);
 			SEnumTypeElement[] values = new SEnumTypeElement[cnt];
 
 			for (int i = 0; i < cnt; ++i)
