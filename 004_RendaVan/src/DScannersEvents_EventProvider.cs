@@ -256,7 +256,24 @@ namespace RendaVan
 
 		public void Dispose()
 		{
-			// Only suppresses finalization. Helpers stay advised until their handlers are removed.
+			// Unadvises every helper and releases the connection point, then suppresses
+			// finalization.
+			lock(this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for(int i=0;i < count;i++)
+					{
+						DScannersEvents_SinkHelper helper = (DScannersEvents_SinkHelper)
+								m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 
