@@ -117,7 +117,23 @@ namespace RendaVan
 
 		public void Dispose()
 		{
-			// Only suppresses finalization. Connections stay until their handlers are removed.
+			// Unadvises every remaining sink and releases the connection point.
+			lock(this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					if (m_aEventSinkHelpers != null)
+					{
+						foreach (IDocumentCheckEvents_SinkHelper helper in m_aEventSinkHelpers)
+						{
+							m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+						}
+						m_aEventSinkHelpers = null;
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 
