@@ -567,11 +567,24 @@
  		#region IDisposable Members
 
  		/// <summary>
- 		/// Only suppresses finalization. Advised helpers stay connected until their delegates are
- 		/// removed.
+ 		/// Unadvises every helper still connected, releases the connection point and then
+ 		/// suppresses finalization.
  		/// </summary>
  		public void Dispose()
  		{
+ 			lock(this)
+ 			{
+ 				if (m_ConnectionPoint != null)
+ 				{
+ 					foreach (IDocumentEvents_SinkHelper helper in m_aEventSinkHelpers)
+ 					{
+ 						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+ 					}
+ 					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+ 					m_ConnectionPoint = null;
+ 					m_aEventSinkHelpers = null;
+ 				}
+ 			}
  			GC.SuppressFinalize(this);
  		}
 
