@@ -942,11 +942,29 @@ namespace RendaVan
         }
 
         /// <summary>
-        /// Only suppresses finalization: advised sinks and the connection point stay in place until
-        /// their handlers are removed.
+        /// Unadvises every registered sink and releases the connection point, returning the
+        /// provider to its starting state, then suppresses finalization.
         /// </summary>
         public void Dispose()
         {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (IPagesEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }
