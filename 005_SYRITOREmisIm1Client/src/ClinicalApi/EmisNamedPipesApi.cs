@@ -33,7 +33,11 @@ namespace SYRITOR.Emis.Im1.Client.ClinicalApi
 
         private IUserDetails _userDetails;
 
-        private Boolean _awaitingResponse;
+        private volatile Boolean _awaitingResponse;
+
+        private readonly Object _responseLock = new Object();
+
+        private Guid? _currentInteractionId;
 
         private Int32? _response;
 
@@ -90,7 +94,7 @@ namespace SYRITOR.Emis.Im1.Client.ClinicalApi
 
             var unsubscribeRequest = NamedPipesMessageBuilderService
                 .CreatePostSubscribeMessageService(_settings, _logger, _symmetricKeyToken, _publicKey, _subscriberIdentifier, 
-                    _userDetails.UserLogOnName).UnsubscribeRequest();
+                    _userDetails == null ? null : _userDetails.UserLogOnName).UnsubscribeRequest();
 
             var serializedRequest = XmlSerializationHelper.SerializeObjectToXmlString<TransactionIMBaseRequest>(unsubscribeRequest);
             _logger.Info("Sending unsubscribe request message");
@@ -178,11 +182,22 @@ namespace SYRITOR.Emis.Im1.Client.ClinicalApi
 
         private void SendAndWaitForResponse(String message, Guid interactionId, Action<TransactionIMBaseResponse> response)
         {
-            _awaitingResponse = true;
-            _responseMessage = String.Empty;
-            _response = null;
+            lock (_responseLock)
+            {
+                _currentInteractionId = interactionId;
+                _awaitingResponse = true;
+                _responseMessage = String.Empty;
+                _response = null;
+            }
 
-            PipeMessageHandler.AddCallback(interactionId, response);
+            PipeMessageHandler.AddCallback(interactionId, r =>
+            {
+                lock (_responseLock)
+                {
+                    if (_currentInteractionId == interactionId)
+                        response(r);
+                }
+            });
 
             _logger.Info("Sending message to pipe");
             PipeClient.Instance(_logger).SendMessage(message);
@@ -195,6 +210,11 @@ namespace SYRITOR.Emis.Im1.Client.ClinicalApi
                 Thread.Sleep(5);
             }
             timer.Stop();
+
+            lock (_responseLock)
+            {
+                _currentInteractionId = null;
+            }
 
             var response2 = !_awaitingResponse ? string.Empty : "no ";
             _logger.Info(String.Format("Stopping waiting, {0}response received after {1}ms", response2, timer.ElapsedMilliseconds));
