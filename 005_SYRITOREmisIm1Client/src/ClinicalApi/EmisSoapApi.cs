@@ -88,7 +88,7 @@ namespace SYRITOR.Emis.Im1.Client.ClinicalApi
 
             try
             {
-                var sfromDate = fromDate.ToString("dd/MM/yyyy");
+                var sfromDate = fromDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 return GetChanges(sfromDate, out result, out error, out outcome);
             }
