@@ -137,7 +137,11 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract
                     }
                     else if (Nullable.GetUnderlyingType(property.PropertyType) == typeof(bool))
                     {
-                        property.SetValue(target, bool.Parse(value.ToString()));
+                        property.SetValue(
+                            target,
+                            string.IsNullOrEmpty(value.ToString()) ? (bool?)null : bool.Parse(value.ToString()),
+                            null
+                            );
                     }
                     else
                     {
