@@ -135,6 +135,7 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract
                     }
                     catch (Exception ex)
                     {
+                        count++;
                         _logger.Info($"Error reading row: #{count}");
                         _logger.Error(ex);
                     }
@@ -175,6 +176,7 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract
                     }
                     catch (Exception ex)
                     {
+                        count++;
                         _logger.Info($"Error reading row: #{count}");
                         _logger.Error(ex);
                     }
