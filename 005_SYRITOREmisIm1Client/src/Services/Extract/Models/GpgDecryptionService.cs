@@ -127,7 +127,12 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract.Models
             var keyRing = new PgpSecretKeyRingBundle(PgpUtilities.GetDecoderStream(keyFile));
             foreach (PgpPublicKeyEncryptedData pkEncrypData in dataList.GetEncryptedDataObjects())
             {
-                toReturn = keyRing.GetSecretKey(pkEncrypData.KeyId).ExtractPrivateKey(password);
+                var secretKey = keyRing.GetSecretKey(pkEncrypData.KeyId);
+                if (secretKey == null)
+                {
+                    continue;
+                }
+                toReturn = secretKey.ExtractPrivateKey(password);
                 if (toReturn != null)
                 {
                     data = pkEncrypData;
@@ -157,6 +162,12 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract.Models
                 using (var fs = File.OpenWrite(localFile))
                 {
                     Streams.PipeAll(literalData.GetDataStream(), fs);
+                }
+
+                if (data.IsIntegrityProtected() && !data.Verify())
+                {
+                    File.Delete(localFile);
+                    throw new PgpException("message failed integrity check.");
                 }
 
                 unenecryptedDataStream = File.Open(localFile, FileMode.Open, FileAccess.Read);
