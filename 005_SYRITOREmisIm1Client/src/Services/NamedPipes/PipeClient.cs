@@ -41,7 +41,13 @@ namespace SYRITOR.Emis.Im1.Client.Services.NamedPipes
         {
             if (_instance != null && _instance.PipeName == DefaultPipeName)
                 return _instance;
-            return _instance = new PipeClient(logger);
+            // The new client is current before the old one closes, so closing the old one keeps
+            // the callbacks that wait for replies on the new pipe.
+            var previous = _instance;
+            _instance = new PipeClient(logger);
+            if (previous != null)
+                previous.Close();
+            return _instance;
         }
 
         public static bool IsAnyInstance
@@ -151,8 +157,9 @@ namespace SYRITOR.Emis.Im1.Client.Services.NamedPipes
 
         public void Close()
         {
-            //Unsubscribe event receivers and dispose
-            PipeMessageHandler.RemoveAllEvents();
+            //Unsubscribe event receivers and dispose; the callbacks are the current pipe's
+            if (_instance == this)
+                PipeMessageHandler.RemoveAllEvents();
             MessageReceived -= PipeMessageHandler.MessageReceived;
             Dispose();
         }
