@@ -32,7 +32,7 @@ namespace AssemblyResolver
                 string[] parts = args.Name.Split(',');
 
                 string name = parts[0].Trim();
-                string culture = parts[2].Trim();
+                string culture = parts.Length > 2 ? parts[2].Trim() : string.Empty;
 
                 if (name != ENCODING_ASSEMBLY_NAME)
                 {
