@@ -137,7 +137,9 @@ namespace Normenex.OmniPage.CSDK.Objects
         /// <param name="index">Page number to insert at, starting at 0</param>
         public void InsertPage(Page page, int index)
         {
-            // Locking the page serializes inserts and updates that pass the same Page object.
+            // Locking the settings serializes inserts and updates that share this collection, and
+            // locking the page serializes those that pass the same Page object.
+            lock (Settings)
             lock (page)
             {
                 // The current value is saved so the finally block can put it back.
@@ -161,6 +163,7 @@ namespace Normenex.OmniPage.CSDK.Objects
         /// <param name="index">Page number to update/replace, starting at 0</param>
         public void UpdatePage(Page page, int index)
         {
+            lock (Settings)
             lock (page)
             {
                 var freeh = Settings["APIPlus.FreehPageAfterInsert"].BoolValue;
