@@ -285,10 +285,20 @@ namespace Normenex.OmniPage.CSDK.Objects
 
                     CSDKException.Check(recerr);
                     // The plus API starts only after the core engine succeeded, and its failure
-                    // also throws. If either check throws, no EngineQuit is created for this Init,
-                    // so nothing queues kRecQuit.
+                    // also throws. If either check throws, no EngineQuit is created for this Init;
+                    // when only the plus API fails, the core engine is quit here before throwing.
                     if (apiplus)
-                        CSDKException.Check(RecAPIPlus.RecInitPlus(companyName, productName));
+                    {
+                        try
+                        {
+                            CSDKException.Check(RecAPIPlus.RecInitPlus(companyName, productName));
+                        }
+                        catch
+                        {
+                            RecAPI.kRecQuit();
+                            throw;
+                        }
+                    }
 
                     Engine.enginequit = new EngineQuit(apiplus);
                 }
