@@ -349,8 +349,7 @@ namespace Normenex.OmniPage.CSDK.Objects
 				// hj2pimgfile is the writer handle threaded through the start, write and stop
 				// calls; it is local to this constructor.
 				CSDKException.Check(RecAPI.kRecStartWriteImgEx(Settings.settingID, info, flags, palette, ref hj2pimgfile));
-                for (int i = 0; i < lines.Length; i++)
-					CSDKException.Check(RecAPI.kRecWriteImgEx(hj2pimgfile, lines[i]));
+                WriteLines(hj2pimgfile, lines);
                 CSDKException.Check(RecAPI.kRecStopWriteImgEx(hj2pimgfile, out hpage));
 
                 InitCommon();
@@ -358,6 +357,24 @@ namespace Normenex.OmniPage.CSDK.Objects
             catch
             {
                 Dispose();
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Writes each element of lines in array order. When the engine refuses one, the writer is
+        /// stopped, so its partial page is freed with this one.
+        /// </summary>
+        private void WriteLines(IntPtr hj2pimgfile, Byte[][] lines)
+        {
+            try
+            {
+                for (int i = 0; i < lines.Length; i++)
+                    CSDKException.Check(RecAPI.kRecWriteImgEx(hj2pimgfile, lines[i]));
+            }
+            catch
+            {
+                RecAPI.kRecStopWriteImgEx(hj2pimgfile, out hpage);
                 throw;
             }
         }
@@ -375,8 +392,7 @@ namespace Normenex.OmniPage.CSDK.Objects
                 Settings = settings;
 
                 CSDKException.Check(RecAPI.kRecStartWriteImgEx(Settings.settingID, info, flags, out hj2pimgfile));
-                for (int i = 0; i < lines.Length; i++)
-                    CSDKException.Check(RecAPI.kRecWriteImgEx(hj2pimgfile, lines[i]));
+                WriteLines(hj2pimgfile, lines);
                 CSDKException.Check(RecAPI.kRecStopWriteImgEx(hj2pimgfile, out hpage));
 
                 InitCommon();
