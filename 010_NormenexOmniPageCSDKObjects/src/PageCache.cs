@@ -120,7 +120,7 @@ namespace Normenex.OmniPage.CSDK.Objects
                         {
                             Engine.kRecSetSerializationFlag(twpage.hpage, Engine.PAGE_SFLAGS.SFLAGS_SAVELETTERS, true);
                             Engine.kRecSetSerializationFlag(twpage.hpage, Engine.PAGE_SFLAGS.SFLAGS_SAVEFRAMES, true);
-                            Engine.kRecClosePageFile(twpage.Settings.settingID, twpage.hpage);
+                            CSDKException.Check(Engine.kRecClosePageFile(twpage.Settings.settingID, twpage.hpage));
                             RecAPI.kRecFreeImg(twpage.hpage);
                             twpage.hpage = IntPtr.Zero;
                         }
