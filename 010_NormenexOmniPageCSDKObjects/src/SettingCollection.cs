@@ -245,7 +245,7 @@ namespace Normenex.OmniPage.CSDK.Objects
       {
          // Passes the file path and this collection's handle to the engine, which loads the
          // settings into this collection.
-         RecAPI.kRecSettingLoad(this.settingID, filename);
+         CSDKException.Check(RecAPI.kRecSettingLoad(this.settingID, filename), true);
       }
 
       #region IDisposable methods
@@ -264,7 +264,7 @@ namespace Normenex.OmniPage.CSDK.Objects
       /// </summary>
       protected virtual void Dispose(bool disposing)
       {
-         if (this.settingID != 0)
+         if (this.settingID != 0 && this.settingID != -1)
          {
             CSDKException.Check(RecAPI.kRecDeleteSettingsCollection(this.settingID), true);
          }
