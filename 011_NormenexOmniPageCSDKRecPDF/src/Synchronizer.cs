@@ -66,10 +66,12 @@ namespace Normenex.OmniPage.CSDK.RecPDF
         /// </summary>
         private void Dispose(bool cleanManaged)
         {
-            // The reference is cleared only on the Dispose path; the finalizer path leaves it set.
+            // Only the Dispose path exits the lock: the finalizer runs on another thread, which
+            // does not hold it.
+            if (!cleanManaged)
+                return;
             readWriteLock_.ExitReadLock();
-            if (cleanManaged)
-                readWriteLock_ = null;
+            readWriteLock_ = null;
         }
         /// <summary>
         /// Current section destructor
@@ -116,9 +118,10 @@ namespace Normenex.OmniPage.CSDK.RecPDF
         /// </summary>
         private void Dispose(bool cleanManaged)
         {
+            if (!cleanManaged)
+                return;
             readWriteLock_.ExitWriteLock();
-            if (cleanManaged)
-                readWriteLock_ = null;
+            readWriteLock_ = null;
         }
         /// <summary>
         /// Current section destructor
@@ -163,9 +166,10 @@ namespace Normenex.OmniPage.CSDK.RecPDF
         /// </summary>
         private void Dispose(bool cleanManaged)
         {
+            if (!cleanManaged)
+                return;
             readWriteLock_.ExitUpgradeableReadLock();
-            if (cleanManaged)
-                readWriteLock_ = null;
+            readWriteLock_ = null;
         }
         /// <summary>
         /// Current section destructor
