@@ -53,7 +53,10 @@ namespace Normenex.OmniPage.CSDK.RecPDF
         public void Dispose(bool managed)
         {
             if (Ptr != IntPtr.Zero)
+            {
                 Marshal.FreeHGlobal(Ptr); // release dynamic memory
+                Ptr = IntPtr.Zero;
+            }
         }
 
         ~UTF8String()
@@ -123,7 +126,10 @@ namespace Normenex.OmniPage.CSDK.RecPDF
         public void Dispose(bool managed)
         {
             if (Ptr != IntPtr.Zero)
+            {
                 Marshal.FreeHGlobal(Ptr); // release dynamic memory
+                Ptr = IntPtr.Zero;
+            }
         }
     } // UTF8StringBuilder
 
