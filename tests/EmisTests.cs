@@ -120,6 +120,16 @@ public class EmisTests
         Assert.True(soap.GetChanges(new DateTime(2026, 1, 1), out var changes, out error, out outcome));
         Assert.Contains("9990000001", changes);
         Assert.DoesNotContain("9990000002", changes);
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");   // dates written with dots
+        try
+        {
+            Assert.True(soap.GetChanges(new DateTime(2026, 1, 1), out changes, out error, out outcome), error);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
         Assert.True(soap.GetSelectedPatient(out var selected, out error, out outcome), error);
         Assert.Equal("NhsNumber", selected.Type);
         Assert.Equal("9990000001", selected.Value);
@@ -149,7 +159,7 @@ public class EmisTests
     static bool StartSftpServer()
     {
         if (Directory.Exists(Work)) Directory.Delete(Work, true);
-        foreach (var dir in new[] { "remote", "empty", "gnupg" }) Directory.CreateDirectory(Path.Combine(Work, dir));
+        foreach (var dir in new[] { "remote", "empty", "corrupt", "gnupg" }) Directory.CreateDirectory(Path.Combine(Work, dir));
         Func<string, string> at = name => Path.Combine(Work, name);
         Run("ssh-keygen", $"-q -t rsa -b 2048 -m PEM -N sshpass -f {at("id_rsa")}");
         Run("ssh-keygen", $"-q -t rsa -b 2048 -N \"\" -f {at("host_rsa")}");
@@ -163,11 +173,13 @@ public class EmisTests
 
         string gpg = $"--homedir {at("gnupg")} --batch --pinentry-mode loopback --passphrase gpgpass ";
         Run("gpg", gpg + "--gen-key", "Key-Type: RSA\nKey-Length: 2048\nSubkey-Type: RSA\nSubkey-Length: 2048\nName-Real: Extract Test\nExpire-Date: 0\n%commit\n");
-        Run("gpg", gpg + $"--export-secret-keys -o {at("secret.gpg")}");
-        Action<string, string> encrypt = (name, csv) =>
+        // Another site's key, whose secret is not in the key file.
+        Run("gpg", gpg + "--gen-key", "Key-Type: RSA\nKey-Length: 2048\nSubkey-Type: RSA\nSubkey-Length: 2048\nName-Real: Other Site\nExpire-Date: 0\n%commit\n");
+        Run("gpg", gpg + $"--export-secret-keys -o {at("secret.gpg")} \"Extract Test\"");
+        Action<string, string, string> encrypt = (name, csv, recipients) =>
         {
             File.WriteAllText(at(name), csv);
-            Run("gpg", gpg + $"--trust-model always -r \"Extract Test\" -o {at("remote/" + name + ".gpg")} -e {at(name)}");
+            Run("gpg", gpg + $"--trust-model always {recipients}-r \"Extract Test\" -o {at("remote/" + name + ".gpg")} -e {at(name)}");
         };
         string org = "6d3b7c1e-0000-4000-8000-000000000001";
         Func<string, string, string, string> patient = (number, surname, nhs) =>
@@ -175,14 +187,21 @@ public class EmisTests
             var f = Enumerable.Repeat("", 37).ToArray();
             f[0] = Guid.NewGuid().ToString(); f[1] = org; f[3] = "F"; f[4] = "1970-03-04"; f[7] = "Ann"; f[9] = surname;
             f[11] = nhs; f[12] = number; f[14] = "false"; f[20] = "LS1 4AP"; f[25] = Guid.NewGuid().ToString();
-            f[27] = "false"; f[28] = "false"; f[29] = "false"; f[36] = "1";
+            f[27] = "false"; f[28] = "false"; f[29] = number == "102" ? "" : "false"; f[36] = "1";   // 102 leaves IsConfidential empty
             return string.Join(",", f);
         };
         string header = "Header,Row\n";
-        encrypt("A81001_Extract_Patient_20261201090000_1.csv", header + patient("101", "Baker", "9990000001") + "\n" + patient("102", "Dunn", "9990000002") + "\n");
-        encrypt("A81001_Extract_Patient_20261202090000_1.csv", header + patient("101", "Baker-Hall", "9990000001") + "\n");
-        encrypt("A81001_Extract_UserInRole_20261201090000_1.csv", header + "0b1e9a57-0000-4000-8000-000000000002," + org + ",Dr,Jo,Khan,R0260,General Medical Practitioner,2010-01-01,,1\n");
-        encrypt("A81001_Extract_Organisation_20261201090000_1.csv", header + org + ",12345,Park Surgery,A81001," + org + ",,GP Practice,2001-04-01,," + org + ",1\n");
+        encrypt("A81001_Extract_Patient_20261201090000_1.csv", header + patient("101", "Baker", "9990000001") + "\n" + patient("102", "Dunn", "9990000002") + "\n", "");
+        // The newer file is for the other site too, whose key comes first.
+        encrypt("A81001_Extract_Patient_20261202090000_1.csv", header + patient("101", "Baker-Hall", "9990000001") + "\n", "-r \"Other Site\" ");
+        encrypt("A81001_Extract_UserInRole_20261201090000_1.csv", header + "0b1e9a57-0000-4000-8000-000000000002," + org + ",Dr,Jo,Khan,R0260,General Medical Practitioner,2010-01-01,,1\n", "");
+        encrypt("A81001_Extract_Organisation_20261201090000_1.csv", header + org + ",12345,Park Surgery,A81001," + org + ",,GP Practice,2001-04-01,," + org + ",1\n", "");
+        // A patient file damaged in transit: uncompressed, so the changed byte is in the data, not in the packets.
+        var damaged = at("corrupt/A81001_Extract_Patient_20261203090000_1.csv.gpg");
+        Run("gpg", gpg + $"--trust-model always -r \"Extract Test\" --compress-algo none -o {damaged} -e {at("A81001_Extract_Patient_20261201090000_1.csv")}");
+        var bytes = File.ReadAllBytes(damaged);
+        bytes[bytes.Length - 60] ^= 1;
+        File.WriteAllBytes(damaged, bytes);
 
         for (int i = 0; i < 50; i++)
         {
@@ -222,5 +241,7 @@ public class EmisTests
         Assert.Equal(-1, outcome);
         Assert.False(Extract(s => s.SftpPort = 18039).GetPatients(out _, out error, out outcome));
         Assert.StartsWith("EMIS IM1 - EXTRACT: ", error);
+        Assert.False(Extract(s => s.SftpRemoteFolder = Path.Combine(Work, "corrupt")).GetPatients(out _, out error, out outcome));
+        Assert.Contains("integrity check", error);
     }
 }

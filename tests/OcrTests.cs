@@ -107,6 +107,7 @@ public class OcrTests
                 copy["APIPlus.FreehPageAfterInsert"].BoolValue = false;
                 Assert.False(copy["APIPlus.FreehPageAfterInsert"].BoolValue);
                 Assert.True(global["APIPlus.FreehPageAfterInsert"].BoolValue);
+                copy.Dispose();   // the using block disposes it once more, which does nothing
             }
             using (var marked = new Page(WriteBitmap(true), 0))
             using (var blank = new Page(WriteBitmap(false), 0))
