@@ -1,5 +1,5 @@
 /*
- * The engine's native entry points that RecAPI.cs and RecAPI.2.cs call, declared in the form their
+ * The engine's native entry points that RecAPI.cs and RecAPI.Wrapper.cs call, declared in the form their
  * callers use: the underscore-prefixed names (and kRecGetScannerSizesSupported_) bind to the entry point
  * without the underscore, the others are public and bind to their own name. Every one is in the engine
  * library KernelAPI.dll, and the managed forms at the end reshape the calls that need it; the setting and scanner ones at the end are called by 003's Settings. MoveMemory is the kernel32 copy Mono provides under that name.
