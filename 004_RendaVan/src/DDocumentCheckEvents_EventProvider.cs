@@ -75,7 +75,7 @@ namespace RendaVan
 
                 //Register the sink with the connection point and get a cookie.
                 int cookie;
-                this.m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
 
                 sinkHelper.m_dwCookie = cookie;
                 // Stored after the cookie; a Check that arrives before this line reaches a helper

@@ -83,12 +83,12 @@ namespace RendaVan {
                 int tmp_Cookie = 0;
                 // Advise hands the helper to the component and returns the cookie that identifies
                 // this registration; if it throws, the list is left unchanged.
-                m_ConnectionPoint.Advise(((object)(tmp_SinkHelper)), out(tmp_Cookie));
+                m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
                 // The cookie is kept on the helper because Unadvise needs it in the matching
                 // remove.
                 tmp_SinkHelper.m_dwCookie = tmp_Cookie;
                 tmp_SinkHelper.m_ProjectAddedDelegate = handler;
-                m_aEventSinkHelpers.Add(((object)(tmp_SinkHelper)));
+                m_aEventSinkHelpers.Add(tmp_SinkHelper);
             }
         }
         
@@ -144,10 +144,10 @@ namespace RendaVan {
                 }
                 DDocumentClassifierProjectsEvents_SinkHelper tmp_SinkHelper = new DDocumentClassifierProjectsEvents_SinkHelper();
                 int tmp_Cookie = 0;
-                m_ConnectionPoint.Advise(((object)(tmp_SinkHelper)), out(tmp_Cookie));
+                m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
                 tmp_SinkHelper.m_dwCookie = tmp_Cookie;
                 tmp_SinkHelper.m_ProjectRemovedDelegate = handler;
-                m_aEventSinkHelpers.Add(((object)(tmp_SinkHelper)));
+                m_aEventSinkHelpers.Add(tmp_SinkHelper);
             }
         }
         
@@ -192,10 +192,10 @@ namespace RendaVan {
                 }
                 DDocumentClassifierProjectsEvents_SinkHelper tmp_SinkHelper = new DDocumentClassifierProjectsEvents_SinkHelper();
                 int tmp_Cookie = 0;
-                m_ConnectionPoint.Advise(((object)(tmp_SinkHelper)), out(tmp_Cookie));
+                m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
                 tmp_SinkHelper.m_dwCookie = tmp_Cookie;
                 tmp_SinkHelper.m_ProjectNameChangedDelegate = handler;
-                m_aEventSinkHelpers.Add(((object)(tmp_SinkHelper)));
+                m_aEventSinkHelpers.Add(tmp_SinkHelper);
             }
         }
         

@@ -206,7 +206,7 @@ namespace RendaVan
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ppCP = (IConnectionPoint)null;
+            IConnectionPoint ppCP = null;
             // This interface ID tells the container which event interface to look up. It must
             // match the interface the host fires its document events on, or no connection point
             // will be found.
@@ -248,7 +248,7 @@ namespace RendaVan
             {
                 // Locking the provider itself serialises every add and remove on all nine events.
                 // This matters because they all share the connection point and the sink list.
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     // Lazy setup: the host connection is made only when the first handler arrives,
@@ -259,25 +259,25 @@ namespace RendaVan
                     int pdwCookie;
                     // Advise runs before the sink is stored. If it throws, the sink never enters
                     // the list, and the finally block still releases the lock.
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     // The cookie is kept on the sink because the remove accessor finds the sink by
                     // its delegate and then needs the cookie to call Unadvise.
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Only this event's field is set on the new sink. Callbacks for other kinds of
                     // events that reach this sink find no handler there.
-                    documentsSinkHelper.m_DocumentAddedDelegate = (DDocumentsEvents_DocumentAddedEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_DocumentAddedDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_DocumentAddedDelegate = (DDocumentsEvents_DocumentAddedEventHandler)Delegate.Combine(documentsSinkHelper.m_DocumentAddedDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
                     // Exit is in a finally block so the lock is released even if Init or Advise
                     // throws.
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     // If nothing was ever subscribed, or everything has already been released,
@@ -287,22 +287,22 @@ namespace RendaVan
                     // The count covers sinks for all events, not just DocumentAdded. It is read
                     // before any removal, which the last-sink test further down depends on.
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     // Linear search from the front. If the same handler was subscribed twice, only
                     // the first matching sink is removed on each call.
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // A sink matches only if its DocumentAdded field holds a delegate equal to
                         // value, so a handler subscribed to a different event on another sink is
                         // not touched. Delegate equality compares target and method.
-                        if (aEventSinkHelper.m_DocumentAddedDelegate != null && aEventSinkHelper.m_DocumentAddedDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_DocumentAddedDelegate != null && aEventSinkHelper.m_DocumentAddedDelegate.Equals(value))
                         {
                             // The loop exits right after RemoveAt, so the index shift caused by
                             // the removal never affects the search.
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             // Unadvise uses the cookie stored when the sink was registered. After
                             // this the host stops calling the sink.
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
@@ -314,25 +314,25 @@ namespace RendaVan
                             {
                                 // Releases the runtime's reference to the connection point once no
                                 // sink needs it.
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
                                 // Clearing both fields puts the provider back in its initial
                                 // state, so the next add runs Init again and builds a new list.
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
                         // If no sink matches, the loop runs out of entries and exits, and the list
                         // and connection stay unchanged.
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -345,64 +345,64 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Only the removed-document field is set, so this sink reacts to that single
                     // callback.
-                    documentsSinkHelper.m_DocumentRemovedDelegate = (DDocumentsEvents_DocumentRemovedEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_DocumentRemovedDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_DocumentRemovedDelegate = (DDocumentsEvents_DocumentRemovedEventHandler)Delegate.Combine(documentsSinkHelper.m_DocumentRemovedDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Matching on this field means a DocumentAdded subscription of the same
                         // delegate survives this removal.
-                        if (aEventSinkHelper.m_DocumentRemovedDelegate != null && aEventSinkHelper.m_DocumentRemovedDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_DocumentRemovedDelegate != null && aEventSinkHelper.m_DocumentRemovedDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             // Release happens only when this was the last sink of any event.
                             // Remaining subscriptions on other events keep the connection alive.
                             if (count <= 1)
                             {
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -415,61 +415,61 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
-                    documentsSinkHelper.m_DocumentClosedDelegate = (DDocumentsEvents_DocumentClosedEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_DocumentClosedDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_DocumentClosedDelegate = (DDocumentsEvents_DocumentClosedEventHandler)Delegate.Combine(documentsSinkHelper.m_DocumentClosedDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Matches on the closed-document field only.
-                        if (aEventSinkHelper.m_DocumentClosedDelegate != null && aEventSinkHelper.m_DocumentClosedDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_DocumentClosedDelegate != null && aEventSinkHelper.m_DocumentClosedDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 // Releases the connection point after the final Unadvise, when no
                                 // sink remains in the list.
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -481,61 +481,61 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Stores the handler on the new sink's wait-for-UI-mode field.
-                    documentsSinkHelper.m_WaitForUIModeDelegate = (DDocumentsEvents_WaitForUIModeEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_WaitForUIModeDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_WaitForUIModeDelegate = (DDocumentsEvents_WaitForUIModeEventHandler)Delegate.Combine(documentsSinkHelper.m_WaitForUIModeDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // A handler not found here leaves everything unchanged, so removing a
                         // handler that was never added does nothing.
-                        if (aEventSinkHelper.m_WaitForUIModeDelegate != null && aEventSinkHelper.m_WaitForUIModeDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_WaitForUIModeDelegate != null && aEventSinkHelper.m_WaitForUIModeDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -548,61 +548,61 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Stores the handler on the new sink's enter-UI-mode field.
-                    documentsSinkHelper.m_EnterUIModeDelegate = (DDocumentsEvents_EnterUIModeEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_EnterUIModeDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_EnterUIModeDelegate = (DDocumentsEvents_EnterUIModeEventHandler)Delegate.Combine(documentsSinkHelper.m_EnterUIModeDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
-                        if (aEventSinkHelper.m_EnterUIModeDelegate != null && aEventSinkHelper.m_EnterUIModeDelegate.Equals((object)value))
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+                        if (aEventSinkHelper.m_EnterUIModeDelegate != null && aEventSinkHelper.m_EnterUIModeDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             // Unregisters only this sink. Other enter-mode handlers keep their own
                             // sinks and cookies.
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -614,61 +614,61 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Stores the handler on the new sink's leave-UI-mode field.
-                    documentsSinkHelper.m_LeaveUIModeDelegate = (DDocumentsEvents_LeaveUIModeEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_LeaveUIModeDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_LeaveUIModeDelegate = (DDocumentsEvents_LeaveUIModeEventHandler)Delegate.Combine(documentsSinkHelper.m_LeaveUIModeDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
-                        if (aEventSinkHelper.m_LeaveUIModeDelegate != null && aEventSinkHelper.m_LeaveUIModeDelegate.Equals((object)value))
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+                        if (aEventSinkHelper.m_LeaveUIModeDelegate != null && aEventSinkHelper.m_LeaveUIModeDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 // Same last-sink release as the other events, decided by the count
                                 // taken before removal.
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -680,60 +680,60 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Stores the handler on the new sink's activation field.
-                    documentsSinkHelper.m_DocumentActivatedDelegate = (DDocumentsEvents_DocumentActivatedEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_DocumentActivatedDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_DocumentActivatedDelegate = (DDocumentsEvents_DocumentActivatedEventHandler)Delegate.Combine(documentsSinkHelper.m_DocumentActivatedDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Matches on the activation field only.
-                        if (aEventSinkHelper.m_DocumentActivatedDelegate != null && aEventSinkHelper.m_DocumentActivatedDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_DocumentActivatedDelegate != null && aEventSinkHelper.m_DocumentActivatedDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -746,60 +746,60 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Stores the handler on the new sink's title-changed field.
-                    documentsSinkHelper.m_DocumentTitleChangedDelegate = (DDocumentsEvents_DocumentTitleChangedEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_DocumentTitleChangedDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_DocumentTitleChangedDelegate = (DDocumentsEvents_DocumentTitleChangedEventHandler)Delegate.Combine(documentsSinkHelper.m_DocumentTitleChangedDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Matches on the title-changed field only.
-                        if (aEventSinkHelper.m_DocumentTitleChangedDelegate != null && aEventSinkHelper.m_DocumentTitleChangedDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_DocumentTitleChangedDelegate != null && aEventSinkHelper.m_DocumentTitleChangedDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -811,63 +811,63 @@ namespace RendaVan
         {
             add
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
                     DDocumentsEvents_SinkHelper documentsSinkHelper = new DDocumentsEvents_SinkHelper();
                     int pdwCookie;
-                    this.m_ConnectionPoint.Advise((object)documentsSinkHelper, out pdwCookie);
+                    this.m_ConnectionPoint.Advise(documentsSinkHelper, out pdwCookie);
                     documentsSinkHelper.m_dwCookie = pdwCookie;
                     // Stores the handler on the new sink's document-changed field.
-                    documentsSinkHelper.m_DocumentChangedDelegate = (DDocumentsEvents_DocumentChangedEventHandler)Delegate.Combine((Delegate)documentsSinkHelper.m_DocumentChangedDelegate, (Delegate)value);
-                    int num = (int)this.m_aEventSinkHelpers.Add((object)documentsSinkHelper);
+                    documentsSinkHelper.m_DocumentChangedDelegate = (DDocumentsEvents_DocumentChangedEventHandler)Delegate.Combine(documentsSinkHelper.m_DocumentChangedDelegate, value);
+                    this.m_aEventSinkHelpers.Add(documentsSinkHelper);
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
             remove
             {
-                Monitor.Enter((object)this);
+                Monitor.Enter(this);
                 try
                 {
                     if (this.m_aEventSinkHelpers == null)
                         return;
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num1 = 0;
+                    int index = 0;
                     if (0 >= count)
                         return;
                     while (true)
                     {
-                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[num1];
+                        DDocumentsEvents_SinkHelper aEventSinkHelper = (DDocumentsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Matches on the document-changed field only.
-                        if (aEventSinkHelper.m_DocumentChangedDelegate != null && aEventSinkHelper.m_DocumentChangedDelegate.Equals((object)value))
+                        if (aEventSinkHelper.m_DocumentChangedDelegate != null && aEventSinkHelper.m_DocumentChangedDelegate.Equals(value))
                         {
-                            this.m_aEventSinkHelpers.RemoveAt(num1);
+                            this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 // If this was the last sink across all nine events, the connection
                                 // point is released here and the provider returns to its initial
                                 // state.
-                                int num2 = Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (ArrayList)null;
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                                 break;
                             }
                             break;
                         }
-                        ++num1;
-                        if (num1 >= count)
+                        ++index;
+                        if (index >= count)
                             break;
                     }
                 }
                 finally
                 {
-                    Monitor.Exit((object)this);
+                    Monitor.Exit(this);
                 }
             }
         }
@@ -882,7 +882,7 @@ namespace RendaVan
             // interface fails at construction rather than on the first subscribe.
             // trackResurrection is false, so the reference does not follow the object past
             // finalization.
-            this.m_wkConnectionPointContainer = new WeakReference((object)(IConnectionPointContainer)container, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container, false);
         }
 
         /// <summary>
@@ -896,7 +896,7 @@ namespace RendaVan
             this.GetType().GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
             // Without this call the runtime could finalize the object a second time after Dispose
             // has already done it.
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }

@@ -77,12 +77,12 @@ namespace RendaVan {
                 int tmp_Cookie = 0;
                 // The component calls back into the helper from here on; the returned cookie
                 // identifies this registration.
-                m_ConnectionPoint.Advise(((object)(tmp_SinkHelper)), out(tmp_Cookie));
+                m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
                 tmp_SinkHelper.m_dwCookie = tmp_Cookie;
                 tmp_SinkHelper.m_ProjectAddedDelegate = handler;
                 // Added only after Advise succeeds, so the list holds exactly the helpers that are
                 // advised.
-                m_aEventSinkHelpers.Add(((object)(tmp_SinkHelper)));
+                m_aEventSinkHelpers.Add(tmp_SinkHelper);
             }
         }
         
@@ -136,10 +136,10 @@ namespace RendaVan {
                 }
                 IDocumentClassifierProjectsEvents_SinkHelper tmp_SinkHelper = new IDocumentClassifierProjectsEvents_SinkHelper();
                 int tmp_Cookie = 0;
-                m_ConnectionPoint.Advise(((object)(tmp_SinkHelper)), out(tmp_Cookie));
+                m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
                 tmp_SinkHelper.m_dwCookie = tmp_Cookie;
                 tmp_SinkHelper.m_ProjectRemovedDelegate = handler;
-                m_aEventSinkHelpers.Add(((object)(tmp_SinkHelper)));
+                m_aEventSinkHelpers.Add(tmp_SinkHelper);
             }
         }
         
@@ -185,10 +185,10 @@ namespace RendaVan {
                 }
                 IDocumentClassifierProjectsEvents_SinkHelper tmp_SinkHelper = new IDocumentClassifierProjectsEvents_SinkHelper();
                 int tmp_Cookie = 0;
-                m_ConnectionPoint.Advise(((object)(tmp_SinkHelper)), out(tmp_Cookie));
+                m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
                 tmp_SinkHelper.m_dwCookie = tmp_Cookie;
                 tmp_SinkHelper.m_ProjectNameChangedDelegate = handler;
-                m_aEventSinkHelpers.Add(((object)(tmp_SinkHelper)));
+                m_aEventSinkHelpers.Add(tmp_SinkHelper);
             }
         }
         
