@@ -82,12 +82,12 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract
                         if (results.ContainsKey(patientRecord.PatientNumber.Value))
                         {
                             results.Remove(patientRecord.PatientNumber.Value);
-                            results.Add(patientRecord.PatientNumber.Value, (IPatientRecord)patientRecord);
+                            results.Add(patientRecord.PatientNumber.Value, patientRecord);
                             duplicates++;
                         }
                         else
                         {
-                            results.Add(patientRecord.PatientNumber.Value, (IPatientRecord)patientRecord);
+                            results.Add(patientRecord.PatientNumber.Value, patientRecord);
                         }
                         count++;
                     }
@@ -122,12 +122,12 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract
                         if (results.ContainsKey(userRecord.UserInRoleGuid))
                         {
                             results.Remove(userRecord.UserInRoleGuid);
-                            results.Add(userRecord.UserInRoleGuid, (IClinicalUser)userRecord);
+                            results.Add(userRecord.UserInRoleGuid, userRecord);
                             duplicates++;
                         }
                         else
                         {
-                            results.Add(userRecord.UserInRoleGuid, (IClinicalUser)userRecord);
+                            results.Add(userRecord.UserInRoleGuid, userRecord);
                             
                         }
 
@@ -164,12 +164,12 @@ namespace SYRITOR.Emis.Im1.Client.Services.Extract
                         if (results.ContainsKey(orgRecord.OrganisationGuid))
                         {
                             results.Remove(orgRecord.OrganisationGuid);
-                            results.Add(orgRecord.OrganisationGuid, (IOrganisation)orgRecord);
+                            results.Add(orgRecord.OrganisationGuid, orgRecord);
                             duplicates++;
                         }
                         else
                         {
-                            results.Add(orgRecord.OrganisationGuid, (IOrganisation)orgRecord);
+                            results.Add(orgRecord.OrganisationGuid, orgRecord);
                         }
 
                         count++;
