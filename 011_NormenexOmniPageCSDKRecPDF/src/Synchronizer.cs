@@ -23,11 +23,11 @@ namespace Normenex.OmniPage.CSDK.RecPDF
             // Stops after n successful MoveNext calls, so a long or endless sequence is not walked
             // to its end. For a two-item list and n = 3, the third MoveNext returns false and the
             // result is false.
-            IEnumerator<T> num_item = documents.GetEnumerator();
+            IEnumerator<T> enumerator = documents.GetEnumerator();
             // With n of zero or less the loop never runs and the result is true, even for an empty
             // sequence.
             for (int i = 0; i < n; ++i)
-	            if (!num_item.MoveNext())
+	            if (!enumerator.MoveNext())
                     return false;
             return true;
         }
