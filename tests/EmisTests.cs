@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using SYRITOR.Emis.Im1.Client;
@@ -72,14 +73,21 @@ public class EmisTests
     }
 
     // A self-made certificate, in the pfx the library installs from its own folder. Mono's store keeps no
-    // private key of a certificate added to it, so its key goes to Mono's key pair store first.
+    // private key of a certificate added to it, so its key goes to Mono's key pair store first; the store
+    // loses a stored key with a value that begins with a zero byte, so such a key is made again.
     static string MakeCertificate()
     {
         Directory.CreateDirectory(Work);
         string key = Path.Combine(Work, "im1.key"), crt = Path.Combine(Work, "im1.crt");
         string pfx = Path.Combine(Path.GetDirectoryName(typeof(EmisApiFactory).Assembly.Location), "im1-test.pfx");
-        Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=im1-test -keyout {key} -out {crt}");
-        Run("openssl", $"pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -passout pass:pfxpass -inkey {key} -in {crt} -out {pfx}");
+        RSAParameters rsa;
+        do
+        {
+            Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=im1-test -keyout {key} -out {crt}");
+            Run("openssl", $"pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -passout pass:pfxpass -inkey {key} -in {crt} -out {pfx}");
+            rsa = ((RSA)new X509Certificate2(pfx, "pfxpass").PrivateKey).ExportParameters(true);
+        }
+        while (new[] { rsa.D, rsa.P, rsa.Q, rsa.DP, rsa.DQ, rsa.InverseQ }.Any(value => value[0] == 0));
         Run("certmgr", $"-importKey -c -p pfxpass My {pfx}");
         return new X509Certificate2(pfx, "pfxpass").Thumbprint;
     }
