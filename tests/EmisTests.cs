@@ -80,16 +80,18 @@ public class EmisTests
         Directory.CreateDirectory(Work);
         string key = Path.Combine(Work, "im1.key"), crt = Path.Combine(Work, "im1.crt");
         string pfx = Path.Combine(Path.GetDirectoryName(typeof(EmisApiFactory).Assembly.Location), "im1-test.pfx");
+        X509Certificate2 certificate;
         RSAParameters rsa;
         do
         {
             Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=im1-test -keyout {key} -out {crt}");
             Run("openssl", $"pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -passout pass:pfxpass -inkey {key} -in {crt} -out {pfx}");
-            rsa = ((RSA)new X509Certificate2(pfx, "pfxpass").PrivateKey).ExportParameters(true);
+            certificate = new X509Certificate2(pfx, "pfxpass");
+            rsa = ((RSA)certificate.PrivateKey).ExportParameters(true);
         }
         while (new[] { rsa.D, rsa.P, rsa.Q, rsa.DP, rsa.DQ, rsa.InverseQ }.Any(value => value[0] == 0));
         Run("certmgr", $"-importKey -c -p pfxpass My {pfx}");
-        return new X509Certificate2(pfx, "pfxpass").Thumbprint;
+        return certificate.Thumbprint;
     }
 
     static IEmisSoapApi Soap(Action<SoapSettings> change = null)
