@@ -13,6 +13,7 @@ public class OcrTests
     [Fact]
     public void SettingsCollectionsReadAndWriteTheirOwnValues()
     {
+        Assert.Equal(0x7fffffffu, RecAPI.AUTOBRIGHTNESS);   // the special value, set before it is copied
         Assert.Equal(RECERR.REC_OK, RecAPI.kRecInit("Normenex", "Tests"));
         try
         {

@@ -1696,13 +1696,12 @@ namespace Normenex.OmniPage.CSDK
 
         #endregion Miscellaneous
 
-        public static readonly uint AUTOBRIGHTNESS = SPEC_VAL;
-
         /// <summary>
         /// 0x7fffffff is the largest positive 32-bit int, so the value reads the same whether it is
         /// treated as int or uint.
         /// </summary>
         public static readonly uint SPEC_VAL = 0x7fffffff;
+        public static readonly uint AUTOBRIGHTNESS = SPEC_VAL;
         /// <summary>
         /// INV_SPECID has all 32 bits set and LAST_SPECID is one below it, so both sit at the very
         /// top of the uint range.

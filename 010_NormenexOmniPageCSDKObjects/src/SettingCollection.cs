@@ -1006,7 +1006,7 @@ namespace Normenex.OmniPage.CSDK.Objects
       {
          get
          {
-            StringBuilder o = null;
+            StringBuilder o = new StringBuilder(4096);
             CSDKException.Check(RecAPI.kRecGetFilterPlus(this.settingID, o), true);
 
             return o.ToString();

@@ -3,7 +3,7 @@
  * answers the signed ITK/SOAP requests that the 005 client library builds, from the patients held in
  * Patients.xml (or the file given as second argument). It checks the certificate named in the
  * CertificateCommonName header against the request's security token, the message digest and the signature,
- * then runs the method the request names. FileRecord adds to the held record (in memory only).
+ * and the ITK header's service against the SOAP action, then runs the method the request names. FileRecord adds to the held record (in memory only).
  * Errors come back as a SOAP fault with the ITK error text.
  * Usage: mono Im1Service.exe http://127.0.0.1:18030/ [Patients.xml]
  */
@@ -87,6 +87,10 @@ namespace Im1Service
             var ewds = doc.GetElementsByTagName("EWDS", Itk.NamespaceName).Cast<XmlElement>().FirstOrDefault()
                 ?? throw new Fault("Invalid request", "no EWDS element");
             CheckSignature(doc, ewds, commonName);
+            string action = doc.GetElementsByTagName("Action", "http://www.w3.org/2005/08/addressing").Cast<XmlElement>().FirstOrDefault()?.InnerText;
+            string service = doc.GetElementsByTagName("header", Itk.NamespaceName).Cast<XmlElement>().FirstOrDefault()?.GetAttribute("service");
+            if (service != action)
+                throw new Fault("Service not supported", "ITK service " + service + " for action " + action);
 
             var api = XElement.Parse(ewds.OuterXml);
             string method = (string)api.Descendants(Itk + "Name").FirstOrDefault() ?? "";

@@ -234,7 +234,7 @@ namespace SYRITOR.Emis.Im1.Client.Services.Soap
                 ItkEnvelope = SoapMessageBuilderHelper.ItkDistributionEnvelope(
                     new SoapMessageBuilderHelper.ItkDistributionEnvelopeOptions
                     {
-                        Action = SoapMessageBuilderHelper.SearchAction,
+                        Action = SoapMessageBuilderHelper.GetSelectedPatientAction,
                         ProductName = _settings.ProductName,
                         ReceiverOds = _settings.SendToOds,
                         SenderOds = _settings.SentFromOds,
