@@ -3,7 +3,8 @@
  * answers the signed ITK/SOAP requests that the 005 client library builds, from the patients held in
  * Patients.xml (or the file given as second argument). It checks the certificate named in the
  * CertificateCommonName header against the request's security token, the message digest and the signature,
- * and the ITK header's service against the SOAP action, then runs the method the request names. FileRecord adds to the held record (in memory only).
+ * and the ITK header's service against the SOAP action, then runs the method the request names. FileRecord
+ * adds to the held record (in memory only).
  * Errors come back as a SOAP fault with the ITK error text.
  * Usage: mono Im1Service.exe http://127.0.0.1:18030/ [Patients.xml]
  */
